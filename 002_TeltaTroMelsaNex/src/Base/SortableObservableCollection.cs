@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+
+namespace TeltaTro.MelsaNex.Base
+{
+    public class SortableObservableCollection<T> : ObservableCollection<T>
+    {
+        public SortableObservableCollection()
+            : base()
+        {
+        }
+        public SortableObservableCollection(List<T> list)
+            : base(list)
+        {
+        }
+        public SortableObservableCollection(IEnumerable<T> collection)
+            : base(collection)
+        {
+        }
+
+        /// <summary>
+        /// Sort the collection via key selector. 
+        /// ONLY keyselector of type object or string (can not be enum). 
+        /// Cannot be used for case insensitive string comparison. Use comparer version except for object or string.
+        /// </summary>
+        /// <param name="keySelector"></param>
+        /// <param name="direction"></param>
+        public void Sort<TKey>(Func<T, TKey> keySelector, System.ComponentModel.ListSortDirection direction)
+        {
+            switch (direction)
+            {
+                case System.ComponentModel.ListSortDirection.Ascending:
+                    {
+                        // OrderBy is stable, so items with equal keys keep their current relative
+                        // order.
+                        ApplySort(Items.OrderBy(keySelector));
+                        break;
+                    }
+                case System.ComponentModel.ListSortDirection.Descending:
+                    {
+                        // Any direction value other than Ascending or Descending leaves the
+                        // collection unchanged.
+                        ApplySort(Items.OrderByDescending(keySelector));
+                        break;
+                    }
+            }
+        }
+
+        /// <summary>
+        /// Sort the collection via key selector and comparer. Use this to sort collections on enum types
+        /// or string members case insensitively
+        /// </summary>
+        /// <param name="keySelector"></param>
+        /// <param name="comparer"></param>
+        public void Sort<TKey>(Func<T, TKey> keySelector, IComparer<TKey> comparer)
+        {
+            ApplySort(Items.OrderBy(keySelector, comparer));
+        }
+
+        /// <summary>
+        /// Reorders through Move rather than clearing and re-adding, so bound views receive move
+        /// notifications and keep the same item instances.
+        /// </summary>
+        private void ApplySort(IEnumerable<T> sortedItems)
+        {
+            var sortedItemsList = sortedItems.ToList();
+
+            foreach (var item in sortedItemsList)
+            {
+                // IndexOf finds the first equal item, so with duplicate or equal items the target
+                // index repeats and the final order can differ from the sorted list. Each Move
+                // costs a linear search, so a sort is quadratic in the item count.
+                Move(IndexOf(item), sortedItemsList.IndexOf(item));
+            }
+        }
+    }
+}
