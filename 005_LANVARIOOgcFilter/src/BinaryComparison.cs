@@ -25,8 +25,6 @@ namespace LANVARIO.Ogc.Filter
 		/// <value>The type of the filter.</value>
 		public override FilterType FilterType 
 		{
-			// This shares AbstractBinaryExpression equality, so it equals any other binary
-			// expression over the same two operands, including a PropertyIsNotEqualTo.
 			get { return FilterType.PropertyIsEqualTo;	}
 		}
 	}

@@ -67,8 +67,8 @@ namespace LANVARIO.Ogc.Filter
 		}
 
 		/// <summary>
-		/// Equality ignores the concrete type, so an Add and a Sub over equal operands compare
-		/// equal. Operand order matters: (a, b) is not equal to (b, a).
+		/// Equality includes the filter's kind, so an Add and a Sub over equal operands differ.
+		/// Operand order matters: (a, b) is not equal to (b, a).
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -77,7 +77,8 @@ namespace LANVARIO.Ogc.Filter
 			AbstractBinaryExpression e = obj as AbstractBinaryExpression;
 			if (e == null)
 				return false;
-			return (_expression1.Equals(e._expression1) &&
+			return (e.FilterType == FilterType &&
+				_expression1.Equals(e._expression1) &&
 				_expression2.Equals(e._expression2));
 		}
 

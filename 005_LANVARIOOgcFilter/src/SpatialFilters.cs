@@ -75,24 +75,24 @@ namespace LANVARIO.Ogc.Filter
 		}
 
 		/// <summary>
-		/// Two spatial filters compare equal whenever property name and geometry match, even if
-		/// their concrete types differ, so a Contains and a Within over the same inputs are equal.
+		/// Two spatial filters compare equal when their kind, property name and geometry match, so
+		/// a Contains and a Within over the same inputs differ.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
 			if (obj == this)
 				return true;
-			// The cast accepts any SpatialFilter subclass; FilterType is not compared.
 			SpatialFilter f = obj as SpatialFilter;
 			if (f == null)
 				return false;
-			return (f._propertyName.Equals(_propertyName) && 
+			return (f.FilterType == FilterType &&
+			        f._propertyName.Equals(_propertyName) && 
 			        f._geometry.Equals(_geometry));
     }
 
     /// <summary>
-    /// The hash mixes only property name and geometry, which matches Equals, so filters of
-    /// different kinds with the same inputs share a hash.
+    /// The hash mixes only property name and geometry, so filters of different kinds with the
+    /// same inputs share a hash; Equals still tells them apart.
     /// </summary>
     public override int GetHashCode() 
     {

@@ -67,12 +67,15 @@ namespace TeltaTro.MelsaNex.Base
         {
             var sortedItemsList = sortedItems.ToList();
 
-            foreach (var item in sortedItemsList)
+            for (int i = 0; i < sortedItemsList.Count; i++)
             {
-                // IndexOf finds the first equal item, so with duplicate or equal items the target
-                // index repeats and the final order can differ from the sorted list. Each Move
-                // costs a linear search, so a sort is quadratic in the item count.
-                Move(IndexOf(item), sortedItemsList.IndexOf(item));
+                // Positions before i already hold the sorted items, so the item is looked up from
+                // i on; an equal item placed earlier is not found again. Each Move costs a linear
+                // search, so a sort is quadratic in the item count.
+                int from = i;
+                while (!EqualityComparer<T>.Default.Equals(Items[from], sortedItemsList[i]))
+                    from++;
+                Move(from, i);
             }
         }
     }

@@ -104,11 +104,11 @@ namespace TeltaTro.MelsaNex.Controls
 
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
             {
-                // Each pass searches from parent again, so every iteration finds the same first
-                // Button; the loop count has no effect on the result.
-                Button result = FindChild<Button>(parent);
+                // Each pass looks at child i itself, then at the first Button below it.
+                DependencyObject child = VisualTreeHelper.GetChild(parent, i);
+                Button result = child as Button ?? FindChild<Button>(child);
                 if (result == null)
-                    return null;
+                    continue;
                 else
                 {
                     System.Windows.Input.RoutedUICommand cmd = result.Command as System.Windows.Input.RoutedUICommand;
