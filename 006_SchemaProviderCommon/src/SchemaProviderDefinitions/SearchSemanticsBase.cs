@@ -90,7 +90,7 @@ namespace SchemaProviderDefinitions
             _namespaces.AddNamespace("mimd", "http://www.lanvario.com/teltatro/metadata/1.0");
             _namespaces.AddNamespace("csw", "http://www.opengis.net/cat/csw/2.0.2");
             _namespaces.AddNamespace("dc", "http://purl.org/dc/elements/1.1/");
-            _namespaces.AddNamespace("dct", "http://purl.org/dc/terms");
+            _namespaces.AddNamespace("dct", "http://purl.org/dc/terms/");
 
             // v2
             _namespaces.AddNamespace("gmd", "http://www.isotc211.org/2005/gmd");

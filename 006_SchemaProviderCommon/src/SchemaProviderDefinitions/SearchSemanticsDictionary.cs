@@ -15,6 +15,13 @@ namespace SchemaProviderDefinitions
 
         public SearchSemanticsDictionary()
         {
+            this[SearchSemantic.Title] = new List<string>();
+            this[SearchSemantic.Abstract] = new List<string>();
+            this[SearchSemantic.Keyword] = new List<string>();
+            this[SearchSemantic.CreationDate] = new List<string>();
+            this[SearchSemantic.PublishedDate] = new List<string>();
+            this[SearchSemantic.ModifiedDate] = new List<string>();
+            this[SearchSemantic.GeneralDate] = new List<string>();
             this[SearchSemantic.File_Data_Type] = new List<string>();
             this[SearchSemantic.Organizational_Role] = new List<string>();
             this[SearchSemantic.Resource_Type] = new List<string>();
@@ -33,6 +40,13 @@ namespace SchemaProviderDefinitions
         {
             // Clears the lists in place, so references handed out earlier stay valid. Throws if a
             // seeded key was removed or set to null.
+            this[SearchSemantic.Title].Clear();
+            this[SearchSemantic.Abstract].Clear();
+            this[SearchSemantic.Keyword].Clear();
+            this[SearchSemantic.CreationDate].Clear();
+            this[SearchSemantic.PublishedDate].Clear();
+            this[SearchSemantic.ModifiedDate].Clear();
+            this[SearchSemantic.GeneralDate].Clear();
             this[SearchSemantic.File_Data_Type].Clear();
             this[SearchSemantic.Organizational_Role].Clear();
             this[SearchSemantic.Resource_Type].Clear();
@@ -60,9 +74,9 @@ namespace SchemaProviderDefinitions
         public IEnumerator TextSearchSemantics()
         {
             SearchSemanticsDictionary dict = new SearchSemanticsDictionary();
-            dict.Add(SearchSemantic.File_Data_Type, this[SearchSemantic.File_Data_Type]);
-            dict.Add(SearchSemantic.Organizational_Role, this[SearchSemantic.Organizational_Role]);
-            dict.Add(SearchSemantic.Resource_Type, this[SearchSemantic.Resource_Type]); 
+            dict[SearchSemantic.File_Data_Type] = this[SearchSemantic.File_Data_Type];
+            dict[SearchSemantic.Organizational_Role] = this[SearchSemantic.Organizational_Role];
+            dict[SearchSemantic.Resource_Type] = this[SearchSemantic.Resource_Type]; 
             return dict.GetEnumerator();
         }
 

@@ -1,0 +1,9 @@
+namespace SchemaProviderDefinitions
+{
+    /// <summary>
+    /// The catalog server a record was read from, handed on from viewer to editor.
+    /// </summary>
+    public interface ICatalogServer
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SchemaProviderDefinitions
+{
+    /// <summary>
+    /// A search semantics provider, registered by a schema provider's Register.AddProviders.
+    /// </summary>
+    public interface ISearchSemanticsProvider
+    {
+    }
+}
