@@ -375,11 +375,11 @@ namespace TeltaTro.MelsaNex.LibraryServices {
     public partial class uploadDataRequest {
         
         /// <remarks/>
-        [MessageBodyMember(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Order=0)]
+        [MessageHeader(Namespace="InteropManager.MiLibraryServiceClient.LibraryService")]
         public string UploadDataLocation;
         
         /// <remarks/>
-        [MessageBodyMember(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Order=1)]
+        [MessageBodyMember(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Order=0)]
         public System.IO.Stream Data;
         
         public uploadDataRequest() {
@@ -396,19 +396,19 @@ namespace TeltaTro.MelsaNex.LibraryServices {
     public partial class uploadDataResponse {
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [MessageBodyMember(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Order=0)]
         public bool Status;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [MessageBodyMember(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Order=1)]
         public int InsertedRecords;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [MessageBodyMember(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Order=2)]
         public int UpdatedRecords;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Form=System.Xml.Schema.XmlSchemaForm.Unqualified)]
+        [MessageBodyMember(Namespace="InteropManager.MiLibraryServiceClient.LibraryService", Order=3)]
         public int SkippedRecords;
         
         public uploadDataResponse() {
@@ -919,6 +919,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/getCapabilities", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getCapabilitiesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/getCapabilities/GetCapabiliti" +
             "esException", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.getCapabilitiesResponse1 getCapabilities(TeltaTro.MelsaNex.LibraryServices.getCapabilitiesRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/getCapabilities", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getCapabilitiesResponse")]
@@ -929,6 +930,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/insertRecord", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/insertRecordResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/insertRecord/InsertRecordEx" +
             "ception", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.insertRecordResponse1 insertRecord(TeltaTro.MelsaNex.LibraryServices.insertRecordRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/insertRecord", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/insertRecordResponse")]
@@ -939,6 +941,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/updateRecord", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/updateRecordResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/updateRecord/UpdateRecordEx" +
             "ception", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.updateRecordResponse1 updateRecord(TeltaTro.MelsaNex.LibraryServices.updateRecordRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/updateRecord", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/updateRecordResponse")]
@@ -949,6 +952,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/updateRecordById", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/updateRecordByIdResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/updateRecordById/UpdateRe" +
             "cordByIdException", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.updateRecordByIdResponse1 updateRecordById(TeltaTro.MelsaNex.LibraryServices.updateRecordByIdRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/updateRecordById", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/updateRecordByIdResponse")]
@@ -959,6 +963,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/isManaged", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/isManagedResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/isManaged/IsManagedException" +
             "", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.isManagedResponse1 isManaged(TeltaTro.MelsaNex.LibraryServices.isManagedRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/isManaged", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/isManagedResponse")]
@@ -969,6 +974,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/getCatalogs", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getCatalogsResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/getCatalogs/GetCatalogsExc" +
             "eption", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.getCatalogsResponse1 getCatalogs(TeltaTro.MelsaNex.LibraryServices.getCatalogsRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/getCatalogs", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getCatalogsResponse")]
@@ -979,6 +985,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/getRecord", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getRecordResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/getRecord/GetRecordException" +
             "", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.getRecordResponse1 getRecord(TeltaTro.MelsaNex.LibraryServices.getRecordRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/getRecord", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getRecordResponse")]
@@ -989,6 +996,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/listFolderEntries", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/listFolderEntriesResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/listFolderEntries/ListFo" +
             "lderEntriesException", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.listFolderEntriesResponse1 listFolderEntries(TeltaTro.MelsaNex.LibraryServices.listFolderEntriesRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/listFolderEntries", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/listFolderEntriesResponse")]
@@ -999,6 +1007,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResource", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResourceResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResource/GetNamedResou" +
             "rceException", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.getNamedResourceResponse1 getNamedResource(TeltaTro.MelsaNex.LibraryServices.getNamedResourceRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResource", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResourceResponse")]
@@ -1009,6 +1018,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResourceById", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResourceByIdResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResourceById/GetNa" +
             "medResourceByIdException", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.getNamedResourceResponse1 getNamedResourceById(TeltaTro.MelsaNex.LibraryServices.getNamedResourceByIdRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResourceById", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/getNamedResourceByIdResponse")]
@@ -1019,6 +1029,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/uploadData", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/uploadDataResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/uploadData/uploadDataExcep" +
             "tion", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.uploadDataResponse uploadData(TeltaTro.MelsaNex.LibraryServices.uploadDataRequest request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/uploadData", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/uploadDataResponse")]
@@ -1031,6 +1042,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
             "sponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/isDataSourceLocationReadOnly/" +
             "isDataSourceLocationReadOnlyException", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.isDataSourceLocationReadOnlyResponse1 isDataSourceLocationReadOnly(TeltaTro.MelsaNex.LibraryServices.isDataSourceLocationReadOnlyRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/isDataSourceLocationReadOn" +
@@ -1043,6 +1055,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/canEditMetadata", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/canEditMetadataResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/canEditMetadata/canEditMetada" +
             "taException", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.canEditMetadataResponse1 canEditMetadata(TeltaTro.MelsaNex.LibraryServices.canEditMetadataRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/canEditMetadata", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/canEditMetadataResponse")]
@@ -1053,6 +1066,7 @@ namespace TeltaTro.MelsaNex.LibraryServices {
         [System.ServiceModel.OperationContractAttribute(Action="InteropManager.MiLibraryServiceClient.LibraryService/isHarvestedFile", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/isHarvestedFileResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.ExceptionReport), Action="InteropManager.MiLibraryServiceClient.LibraryService/isHarvestedFile/isHarvestedF" +
             "ileException", Name="ExceptionReport", Namespace="http://www.opengis.net/ows/1.1")]
+        [System.ServiceModel.FaultContractAttribute(typeof(TeltaTro.MelsaNex.LibraryServices.TeltaTroManagerException), Name="TeltaTroManagerException", Namespace="http://www.lanvario.com/mimgr/library/v1")]
         TeltaTro.MelsaNex.LibraryServices.isHarvestedFileResponse1 isHarvestedFile(TeltaTro.MelsaNex.LibraryServices.isHarvestedFileRequest1 request);
         
         [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="InteropManager.MiLibraryServiceClient.LibraryService/isHarvestedFile", ReplyAction="InteropManager.MiLibraryServiceClient.LibraryService/isHarvestedFileResponse")]
