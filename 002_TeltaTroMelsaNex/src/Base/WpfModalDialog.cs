@@ -90,10 +90,10 @@ namespace TeltaTro.MelsaNex.Base
 
         protected override void OnClosing(CancelEventArgs e)
         {
-            // The owner is enabled again even when a handler cancels the close.
             base.OnClosing(e);
 
-            if (_windowInteropHelper != null && _reenable)
+            // The owner is enabled again only when no handler cancelled the close.
+            if (!e.Cancel && _windowInteropHelper != null && _reenable)
             {
                 EnableWindow(_windowInteropHelper.Owner, true);
             }
