@@ -1,9 +1,7 @@
 using TeltaTro.MelsaNex.LibraryServices;
-using TeltaTro.MelsaNex.Templates;
 using TeltaTro.MelsaNex;
 using System.ServiceModel;
 using TeltaTro.MelsaNex.Dialogs;
-using TeltaTro.MelsaNex.PreferenceFoundation;
 
 namespace TeltaTro.MelsaNex.Controllers
 {

@@ -34,6 +34,15 @@ namespace TeltaTro.MelsaNex.Dialogs
 
         static private ucLibraryView st_THIS;
 
+        /// <summary>
+        /// The library service of the shown view. Folder view models list their sub-folders
+        /// through it when they are expanded.
+        /// </summary>
+        static internal LibraryServiceInfo CurrentLibraryServiceInfo
+        {
+            get { return st_THIS.m_LibraryServiceInfo; }
+        }
+
         public ucLibraryView(LibraryServiceInfo LibraryServiceInfo)
         {
             m_LibraryServiceInfo = LibraryServiceInfo;
@@ -186,7 +195,7 @@ namespace TeltaTro.MelsaNex.Dialogs
                     st_BitmapFolder = new BitmapImage();
                     st_BitmapFolder.BeginInit();
                     // setting the image of the folder
-                    st_BitmapFolder.UriSource = new Uri("images/LS_Folder.png", UriKind.Relative);
+                    st_BitmapFolder.UriSource = new Uri("pack://application:,,,/BribeNix;component/images/LS_Folder.png", UriKind.Absolute);
 
                     st_BitmapFolder.EndInit();
                 }
@@ -204,7 +213,7 @@ namespace TeltaTro.MelsaNex.Dialogs
                     // building bitmap first time around
                     st_BitmapFolderSelected = new BitmapImage();
                     st_BitmapFolderSelected.BeginInit();
-                    st_BitmapFolderSelected.UriSource = new Uri("images/LS_Folder_Selected.png", UriKind.Relative);
+                    st_BitmapFolderSelected.UriSource = new Uri("pack://application:,,,/BribeNix;component/images/LS_Folder_Selected.png", UriKind.Absolute);
 
                     st_BitmapFolderSelected.EndInit();
                 }
