@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using Microsoft.Windows.Controls;
 using TeltaTro.MelsaNex.Dialogs;
 
 namespace TeltaTro.MelsaNex.Controls

@@ -229,15 +229,6 @@ namespace TeltaTro.MelsaNex.Controls
     }
 
     /// <summary>
-    /// Specifies the arrangement of columns
-    /// </summary>
-    public enum ColumnArrangement
-    {
-        BestFit,
-        FixedColumns
-    }
-
-    /// <summary>
     /// Specifies the behaviour of legend rows 
     /// </summary>
     public enum Order

@@ -5,7 +5,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using TeltaTro.MelsaNex.Base;
 
-using ILegendDesignerView = TeltaTro.MelsaNex.Controls.MILegendDesigner.ILegendDesignerView;
+using ILegendDesignerView = TeltaTro.MelsaNex.Controls.ILegendDesignerView;
 
 namespace TeltaTro.MelsaNex.Controls.MILegendDesigner
 {
