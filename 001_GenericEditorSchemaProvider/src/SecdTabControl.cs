@@ -84,7 +84,7 @@ namespace GenericEditorSchemaProvider
 
                     case "controlElements":
                         SecdControlElements childSecdControlElements = new SecdControlElements(childNode, this, _secd);
-                        _childrenSecdUINodes.Add(childSecdControlElements);
+                        ChildrenSecdUINodes.Add(childSecdControlElements);
                         break;
 
                     default:

@@ -55,7 +55,7 @@ namespace GenericEditorSchemaProvider
 
                     case "controlElements":
                         SecdControlElements childSecdControlElements = new SecdControlElements(childNode, this, _secd);
-                        _childrenSecdUINodes.Add(childSecdControlElements);
+                        ChildrenSecdUINodes.Add(childSecdControlElements);
                         break;
                     default:
                         break;
@@ -84,7 +84,7 @@ namespace GenericEditorSchemaProvider
             xUserControl firstChildControl = null;
 
             xUserControl currentControl = null;
-            foreach (SecdUINode childSecdUINode in _childrenSecdUINodes)
+            foreach (SecdUINode childSecdUINode in ChildrenSecdUINodes)
             {
                 currentControl = childSecdUINode.CreateUI(parentMetadataUICreator, stackPanel, parentCollectionView);
 

@@ -29,35 +29,35 @@ namespace GenericEditorSchemaProvider
                     // The concrete node is built from this same XML node, so it reads the same
                     // attributes and children.
                     SecdTabControl childSecdTabControl = new SecdTabControl(_xmlNode, this, _secd);
-                    _childrenSecdUINodes.Add(childSecdTabControl);
+                    ChildrenSecdUINodes.Add(childSecdTabControl);
                 }
                 break;
 
                 case "xTab":
                 {
                     SecdTabItem childSecdTabItem = new SecdTabItem(_xmlNode, this, _secd);
-                    _childrenSecdUINodes.Add(childSecdTabItem);
+                    ChildrenSecdUINodes.Add(childSecdTabItem);
                 }
                 break;
 
                 case "xExpander":
                 {
                     SecdExpander childSecdExpander = new SecdExpander(_xmlNode, this, _secd);
-                    _childrenSecdUINodes.Add(childSecdExpander);
+                    ChildrenSecdUINodes.Add(childSecdExpander);
                 }
                 break;
 
                 case "xGroupBox":
                     {
                         SecdGroupBox children = new SecdGroupBox(_xmlNode, this, _secd);
-                        _childrenSecdUINodes.Add(children);
+                        ChildrenSecdUINodes.Add(children);
                     }
                     break;
 
 
                 case "xLabel":
                     SecdLabel childSecdLabel = new SecdLabel(_xmlNode, this, _secd);
-                    _childrenSecdUINodes.Add(childSecdLabel);
+                    ChildrenSecdUINodes.Add(childSecdLabel);
 
                     break;
 
@@ -68,27 +68,27 @@ namespace GenericEditorSchemaProvider
                 case "xVerticalPanel":
                     {
                         SecdPanel children = new SecdPanel(_xmlNode, this, _secd);
-                        _childrenSecdUINodes.Add(children);
+                        ChildrenSecdUINodes.Add(children);
                     }
                     break;
 
                 case "xTable":
                 {
                     SecdTable children = new SecdTable(_xmlNode, this, _secd);
-                    _childrenSecdUINodes.Add(children);
+                    ChildrenSecdUINodes.Add(children);
                 }
                 break;
 
                 case "xTableRow":
                 { 
                     SecdRow children = new SecdRow(_xmlNode, this, _secd);
-                    _childrenSecdUINodes.Add(children);
+                    ChildrenSecdUINodes.Add(children);
                     }
                     break;
                 case "xTableCol":
                 {
                     SecdColumn children = new SecdColumn(_xmlNode, this, _secd);
-                    _childrenSecdUINodes.Add(children);
+                    ChildrenSecdUINodes.Add(children);
                 }
                 break;
             }

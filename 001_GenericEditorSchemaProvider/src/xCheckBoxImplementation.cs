@@ -142,7 +142,7 @@ namespace GenericEditorSchemaProvider
                 //Do all checkbox code
                 CreateCheckBoxes();
                 // Set the Obligation indicator visibility.
-                this.tblCompulsory.Visibility = (this.FieldDetail.DataBindingDetail.Obligation == Obligation.Obligatory) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
+                this.tblCompulsory.Visibility = (this.FieldDetail.DataBindingDetail.Obligation == Obligation.MANDATORY) ? System.Windows.Visibility.Visible : System.Windows.Visibility.Hidden;
             }
         }
 

@@ -321,7 +321,7 @@ namespace GenericEditorSchemaProvider
             collectionView.ParentCollectionView = parentCollectionView;
             collectionView.MetadataUICreator = parentMetadataUICreator;
 
-            PutChildUiIntoItsParentUI(parentUI, collectionView, parentSecdUINode);
+            SecdUINode.PutChildUiIntoItsParentUI(parentUI, collectionView, parentSecdUINode);
 
             collectionView.RecordChanged += new System.EventHandler(parentMetadataUICreator.OnRecordChanged);
             // Each view subscribes to save, so emptied entries are pruned whenever the creator

@@ -68,7 +68,7 @@ namespace GenericEditorSchemaProvider
 
             // The asterisk is shown only for an obligatory child when editing is allowed. Hidden
             // still keeps its column width, so items line up.
-            tblCompulsory.Visibility = (IsReadOnly == false && DataBindingDetailsOfAllChildren[0].Obligation == Obligation.Obligatory ? Visibility.Visible : Visibility.Hidden);
+            tblCompulsory.Visibility = (IsReadOnly == false && DataBindingDetailsOfAllChildren[0].Obligation == Obligation.MANDATORY ? Visibility.Visible : Visibility.Hidden);
 
             _uiProperties.Apply(delimitedListView);
 

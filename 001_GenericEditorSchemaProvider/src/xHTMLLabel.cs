@@ -22,15 +22,15 @@ namespace GenericEditorSchemaProvider
 
         protected override FrameworkElement CreateContentUI()
         {
-            _frameworkElement = new FlowDocumentViewer();
+            _frameworkElement = new FlowDocumentScrollViewer();
             return _frameworkElement;
         }
 
-        protected FlowDocumentViewer FlowDocumentViewer
+        protected FlowDocumentScrollViewer FlowDocumentViewer
         {
             get
             {
-                return _frameworkElement as FlowDocumentViewer;
+                return _frameworkElement as FlowDocumentScrollViewer;
             }
         }
 

@@ -49,8 +49,8 @@ namespace GenericEditorSchemaProvider
                 _priorityBindingWithXPath.Bindings.Add(binding);
             }
 
-            HyperlinkControl.Link.SetBinding(Hyperlink.NavigateUriProperty, binding);
-            HyperlinkControl.LinkText.SetBinding(TextBlock.TextProperty, binding);
+            HyperlinkControl.Link.SetBinding(Hyperlink.NavigateUriProperty, _priorityBindingWithXPath);
+            HyperlinkControl.LinkText.SetBinding(TextBlock.TextProperty, _priorityBindingWithXPath);
 
             VisibilitySettings();
         }

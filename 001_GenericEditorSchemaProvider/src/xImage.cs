@@ -97,7 +97,7 @@ namespace GenericEditorSchemaProvider
       
                 // Validation rules run in the order they are added, so the required check comes
                 // before the file check.
-                if (DataBindingDetail.Obligation == Obligation.mandatory)
+                if (DataBindingDetail.Obligation == Obligation.MANDATORY)
                 {
                     binding.ValidationRules.Add(new ValueRequiredRule());
                 }

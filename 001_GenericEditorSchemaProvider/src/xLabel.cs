@@ -64,7 +64,7 @@ namespace GenericEditorSchemaProvider
                 {
                     bindingForXPath.Converter = new DateFormatKeyConverter();
                 }
-                else if (DataBindingDetail.DataType == DataType.Number)
+                else if (DataBindingDetail.DataType == DataType.Numeric)
                 {
                     bindingForXPath.Converter = new NumericStringsAsPerCurrentLocaleConverter();
                 }

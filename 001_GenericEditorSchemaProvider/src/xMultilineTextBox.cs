@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Resources;
-using LANVARIO.Metadata.UI.Base;
 
 namespace GenericEditorSchemaProvider
 {

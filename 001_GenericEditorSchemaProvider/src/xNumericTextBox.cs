@@ -4,7 +4,6 @@ using System.Windows.Data;
 using System.Windows.Controls;
 using System.Resources;
 using System.Globalization;
-using LANVARIO.Metadata.UI.Base;
 
 namespace GenericEditorSchemaProvider
 {
@@ -32,7 +31,7 @@ namespace GenericEditorSchemaProvider
                 binding.ConverterParameter = TextBox;
 
                 // ********* BEGIN : OBLIGATION *********
-                if (DataBindingDetail.Obligation == Obligation.Mandatory)
+                if (DataBindingDetail.Obligation == Obligation.MANDATORY)
                 {
                     // Mandatory fields are checked for a value before the numeric check.
                     binding.ValidationRules.Add(new ValueRequiredRule());

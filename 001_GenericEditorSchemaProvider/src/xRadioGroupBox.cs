@@ -85,7 +85,7 @@ namespace GenericEditorSchemaProvider
                 b = new Binding();
                 b.XPath = xPathDef.XPath;
                 b.Mode = BindingMode.TwoWay;
-                if (this.DataBindingDetail.Obligation == Obligation.Mandatory)
+                if (this.DataBindingDetail.Obligation == Obligation.MANDATORY)
                 {
                     b.ValidationRules.Add(new ValueRequiredRule());
                 }
@@ -128,7 +128,7 @@ namespace GenericEditorSchemaProvider
                         b.Converter = new EnumValueToBoolConverter();
                         // Lets the converter compare the node value with this button's Tag.
                         b.ConverterParameter = rb;
-                        if (this.DataBindingDetail.Obligation == Obligation.Mandatory)
+                        if (this.DataBindingDetail.Obligation == Obligation.MANDATORY)
                         {
                             b.ValidationRules.Add(new ValueRequiredRule());
                         }

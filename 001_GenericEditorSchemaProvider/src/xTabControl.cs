@@ -4,7 +4,6 @@ using System.Windows.Data;
 using SchemaProviderCommon;
 using System.Windows;
 using System.Collections.Generic;
-using SchemaProviderCommon.SchemaInterpretation;
 using System;
 
 namespace GenericEditorSchemaProvider
@@ -12,7 +11,7 @@ namespace GenericEditorSchemaProvider
     /// <summary>
     /// Interaction logic for xTabControl.xaml
     /// </summary>
-    public class xTabControl : xCollectionView, System.Windows.Markup.IComponentConnector, System.Windows.Markup.IStyleConnector
+    public partial class xTabControl : xCollectionView
     {
         //prperties
         public DataBindingDetail TabItemHeaderDataBindingDetail {
@@ -257,76 +256,5 @@ namespace GenericEditorSchemaProvider
                 MetadataUICreator.RefreshCurrentItem();
             }
          }
-
-        #region IComponentConnector Members
-        
-        internal System.Windows.Controls.TabControl tcCustomTabControl;
-        private bool _contentLoaded;
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-            {
-                return;
-            }
-            _contentLoaded = true;
-            System.Uri resourceLocater = new System.Uri("/GenericEditorSchemaProvider;component/xtabcontrol.xaml", System.UriKind.Relative);
-
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        internal System.Delegate _CreateDelegate(System.Type delegateType, string handler)
-        {
-            return System.Delegate.CreateDelegate(delegateType, this, handler);
-        }
-
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 6:
-                    this.tcCustomTabControl = ((System.Windows.Controls.TabControl)(target));
-                    this.tcCustomTabControl.SelectionChanged += new System.Windows.Controls.SelectionChangedEventHandler(this.tcCustomTabControl_SelectionChanged);
-                    return;
-            }
-            this._contentLoaded = true;
-        }
-        #endregion
-
-        #region IStyleConnector Members
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IStyleConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    ((System.Windows.Controls.TextBlock)(target)).Loaded += new System.Windows.RoutedEventHandler(this.TabHeader_Loaded);
-                    break;
-                case 2:
-                    ((System.Windows.Controls.Button)(target)).Click += new System.Windows.RoutedEventHandler(this.DeleteRecord_Click);
-                    break;
-                case 3:
-                    ((System.Windows.Controls.StackPanel)(target)).Loaded += new System.Windows.RoutedEventHandler(this.ItemStackPanel_Loaded);
-                    break;
-                case 4:
-                    ((System.Windows.Controls.Button)(target)).Click += new System.Windows.RoutedEventHandler(this.AddRecord_Click);
-                    break;
-                case 5:
-                    ((System.Windows.Controls.Button)(target)).Click += new System.Windows.RoutedEventHandler(this.AddRecord_Click);
-                    break;
-            }
-        }
-        #endregion
     }
 }

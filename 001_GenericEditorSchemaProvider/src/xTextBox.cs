@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Controls;
 using System.Resources;
-using LANVARIO.Metadata.UI.Base;
 
 namespace GenericEditorSchemaProvider
 {
@@ -71,7 +70,7 @@ namespace GenericEditorSchemaProvider
                 binding.Mode = BindingMode.TwoWay;
 
                 // ********* BEGIN : OBLIGATION *********
-                if (this.DataBindingDetail.Obligation == Obligation.Mandatory)
+                if (this.DataBindingDetail.Obligation == Obligation.MANDATORY)
                 {
                     binding.ValidationRules.Add(new ValueRequiredRule());
                 }
