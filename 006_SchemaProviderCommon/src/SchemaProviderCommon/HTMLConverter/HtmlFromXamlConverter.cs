@@ -52,8 +52,12 @@ namespace SchemaProviderCommon.HTMLConverter
                     tag = marker == "Decimal" || marker.StartsWith("Lower") || marker.StartsWith("Upper") ? "ol" : "ul";
                     break;
                 case "ListItem":
-                    tag = "li";
-                    break;
+                    // A list item of one paragraph gives that paragraph's content only.
+                    XmlElement only = element.ChildNodes.Count == 1 ? element.FirstChild as XmlElement : null;
+                    html.Append("<li>");
+                    WriteChildren(only != null && only.LocalName == "Paragraph" ? only : element, html);
+                    html.Append("</li>");
+                    return;
                 case "Bold":
                     tag = "b";
                     break;
@@ -69,12 +73,12 @@ namespace SchemaProviderCommon.HTMLConverter
                 case "Run":
                     if (element.HasAttribute("Text"))
                     {
-                        html.Append(Encode(element.GetAttribute("Text")));
+                        html.Append(Encode(Literal(element.GetAttribute("Text"))));
                         return;
                     }
                     break;
                 case "Hyperlink":
-                    html.Append("<a href=\"").Append(Encode(element.GetAttribute("NavigateUri"))).Append("\">");
+                    html.Append("<a href=\"").Append(Encode(Literal(element.GetAttribute("NavigateUri")))).Append("\">");
                     WriteChildren(element, html);
                     html.Append("</a>");
                     return;
@@ -91,6 +95,14 @@ namespace SchemaProviderCommon.HTMLConverter
         {
             foreach (XmlNode child in element.ChildNodes)
                 WriteNode(child, html);
+        }
+
+        /// <summary>
+        /// An attribute value with the "{}" escape of XAML gives the text after it.
+        /// </summary>
+        private static string Literal(string value)
+        {
+            return value.StartsWith("{}") ? value.Substring(2) : value;
         }
 
         private static string Encode(string text)

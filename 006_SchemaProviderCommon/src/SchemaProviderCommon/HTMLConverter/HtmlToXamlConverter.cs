@@ -122,7 +122,7 @@ namespace SchemaProviderCommon.HTMLConverter
         /// <summary>
         /// Builds the element tree as a browser would for simple markup: an end tag closes the
         /// nearest open element of its name (an unmatched one is ignored), a new li closes the open
-        /// li of its list, and a block element closes an open p.
+        /// li of its list, a new a closes an open a, and a block element closes an open p.
         /// </summary>
         private static HtmlNode Parse(string html)
         {
@@ -151,6 +151,8 @@ namespace SchemaProviderCommon.HTMLConverter
                             current = CloseOpen(current, "p", "li", "div", "blockquote");
                         if (element.Name == "li")
                             current = CloseOpen(current, "li", "ul", "ol");
+                        if (element.Name == "a")
+                            current = CloseOpen(current, "a");
                         current.Append(element);
                         if (token != HtmlTokenType.EmptyTagEnd && !VoidElements.Contains(element.Name))
                             current = element;
@@ -411,14 +413,25 @@ namespace SchemaProviderCommon.HTMLConverter
                     default:
                         if (DroppedElements.Contains(node.Name))
                             break;
+                        bool isBlock = BlockElements.Contains(node.Name);
+                        if (isBlock)
+                            BreakLine();
                         WriteInlines(node.Children);
-                        if (BlockElements.Contains(node.Name) && !_atLineStart)
-                        {
-                            WriteEmpty("LineBreak");
-                            _atLineStart = true;
-                        }
+                        if (isBlock)
+                            BreakLine();
                         break;
                 }
+            }
+
+            /// <summary>
+            /// Ends the current line unless it is empty.
+            /// </summary>
+            private void BreakLine()
+            {
+                if (_atLineStart)
+                    return;
+                WriteEmpty("LineBreak");
+                _atLineStart = true;
             }
 
             private void WriteSpan(string element, HtmlNode node)
@@ -444,12 +457,12 @@ namespace SchemaProviderCommon.HTMLConverter
                 }
 
                 _writer.WriteStartElement("Hyperlink", XamlNamespace);
-                _writer.WriteAttributeString("NavigateUri", href.Trim());
+                _writer.WriteAttributeString("NavigateUri", Literal(href.Trim()));
                 if (Command != null)
                     _writer.WriteAttributeString("Command", Command);
                 string title;
                 if (node.Attributes.TryGetValue("title", out title) && title.Length > 0)
-                    _writer.WriteAttributeString("ToolTip", title);
+                    _writer.WriteAttributeString("ToolTip", Literal(title));
                 if (HasContent(node.Children))
                     WriteInlines(node.Children);
                 else
@@ -462,8 +475,17 @@ namespace SchemaProviderCommon.HTMLConverter
             {
                 // As an attribute the text keeps its spaces, which XAML would trim from content.
                 _writer.WriteStartElement("Run", XamlNamespace);
-                _writer.WriteAttributeString("Text", text);
+                _writer.WriteAttributeString("Text", Literal(text));
                 _writer.WriteEndElement();
+            }
+
+            /// <summary>
+            /// An attribute value that starts with '{' would be read as a markup extension; the
+            /// "{}" escape keeps it literal text.
+            /// </summary>
+            private static string Literal(string value)
+            {
+                return value.StartsWith("{") ? "{}" + value : value;
             }
 
             private void WriteEmpty(string element)
