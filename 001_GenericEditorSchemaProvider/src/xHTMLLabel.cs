@@ -12,11 +12,12 @@ using SchemaProviderCommon.HTMLConverter;
 
 namespace GenericEditorSchemaProvider
 {
-    internal class xHTMLLabel : xFieldView 
+    public class xHTMLLabel : xFieldView 
     {
         /// <summary>
         /// Hyperlinks in the converted document raise this command. The converter gets its name as
-        /// text below, so renaming the class or field must be matched in that string.
+        /// text below, so renaming the class or field must be matched in that string. The class is
+        /// public because XamlReader.Load reaches only public types through x:Static.
         /// </summary>
         public static RoutedCommand hyperlinkCommand = new RoutedCommand();
 
