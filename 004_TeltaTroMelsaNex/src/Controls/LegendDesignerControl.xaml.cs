@@ -6,7 +6,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using TeltaTro.MelsaNex.Base;
-using TeltaTro.MelsaNex.Commands;
 using TeltaTro.MelsaNex.Controls.MILegendDesigner.Properties;
 using TeltaTro.MelsaNex.Controllers;
 

@@ -277,7 +277,7 @@ namespace TeltaTro.MelsaNex.Dialogs
             // the order already in effect does nothing.
             Order newOrder = LegendFrameProperties.SupportsLabelSorting
                                                                     ? Order.LabelAscending
-                                                                    : Order.ValueAscending;
+                                                                    : Order.Ascending;
             if (LegendFrameProperties.LabelOrder == newOrder)
             {
                 return;
@@ -304,7 +304,7 @@ namespace TeltaTro.MelsaNex.Dialogs
         {
             Order newOrder = LegendFrameProperties.SupportsLabelSorting
                                                                     ? Order.LabelDescending
-                                                                    : Order.ValueDescending;
+                                                                    : Order.Descending;
             if (LegendFrameProperties.LabelOrder == newOrder)
             {
                 return;
