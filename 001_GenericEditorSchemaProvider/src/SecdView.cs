@@ -5,7 +5,6 @@ using System.Xml.XPath;
 using System.Windows;
 using System.Windows.Controls;
 using SystemEvents = System.Windows;
-using LANVARIO.Metadata.UI.Base;
 
 namespace GenericEditorSchemaProvider
 {
