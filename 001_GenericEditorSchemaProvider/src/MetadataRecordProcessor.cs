@@ -197,9 +197,9 @@ namespace GenericEditorSchemaProvider
             if (strChildNodeToInsert.Contains("["))
             {
                 int iArrayIndex = strChildNodeToInsert.LastIndexOf("[");
-                // Only the single character after "[" is parsed, so "Theme[3]" yields 3 but
-                // "Theme[12]" yields 1; a non-digit there throws FormatException.
-                int iSibingPosition = int.Parse(strChildNodeToInsert.Substring(iArrayIndex + 1, 1));
+                // The whole number inside the brackets is read, so "Theme[12]" yields 12; a
+                // non-number there throws FormatException.
+                int iSibingPosition = XmlUtility.GetIndexFromNode(strChildNodeToInsert);
                 strChildNodeToInsert = strChildNodeToInsert.Substring(0, iArrayIndex);
                 xmlNodeListSiblings = xmlNodeParent.SelectNodes(strChildNodeToInsert, xmlnsManagerForDataDoc);
                 if (xmlNodeListSiblings != null && xmlNodeListSiblings.Count > 0)

@@ -434,7 +434,8 @@ namespace GenericEditorSchemaProvider
                             "/gmd:MD_Distribution/gmd:transferOptions" +
                             "/gmd:MD_DigitalTransferOptions/gmd:onLine" +
                             "/gmd:CI_OnlineResource";
-            // One distribution entry is added per online resource that has a linkage.
+            // One distribution entry is added per online resource that has a linkage; those
+            // without one are skipped.
             XmlNodeList xNdList = xmlDocForRecord.SelectNodes(strXPath, nsmgr);
             if (xNdList != null)
             {
@@ -454,9 +455,7 @@ namespace GenericEditorSchemaProvider
                         {
                             if (xElement["linkage", nsmgr.LookupNamespace("gmd")] == null)
                             {
-                                // A resource without linkage stops the loop, so later resources
-                                // are not read either.
-                                break;
+                                continue;
                             }
 
                             strLinkage = xElement["linkage", nsmgr.LookupNamespace("gmd")].InnerText.Trim();
@@ -550,8 +549,7 @@ namespace GenericEditorSchemaProvider
         {
             if (string.IsNullOrEmpty(strSecdDocument))
             {
-                // A bare file name, not a full path as from the viewer's default.
-                strSecdDocument = "secd_19115.xml";
+                strSecdDocument = DefaultSecdDocument;
             }
             SchemaViewer recordEditor = null;
             XmlDocument xmlDocForRecord = GetXmlDocRecord(inputRecord.RawValue);

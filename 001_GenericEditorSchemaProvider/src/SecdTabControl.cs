@@ -26,10 +26,11 @@ namespace GenericEditorSchemaProvider
         }
 
         /// <summary>
-        /// Depth-first search that stops at the first SecdTabItem on a branch. It writes both out
-        /// values before recursing, so if no tab item exists anywhere both values end up empty.
+        /// Depth-first search that stops at the first SecdTabItem found and returns true. It writes
+        /// both out values before recursing, so if no tab item exists anywhere both values end up
+        /// empty.
         /// </summary>
-        void GetTabItemHeaderDataBindingID(SecdUINode secdUINode, out string strTabItemHeaderDataBindingID, out string DefaultTabItemHeader)
+        bool GetTabItemHeaderDataBindingID(SecdUINode secdUINode, out string strTabItemHeaderDataBindingID, out string DefaultTabItemHeader)
         {
             strTabItemHeaderDataBindingID = string.Empty;
             DefaultTabItemHeader = string.Empty;
@@ -41,13 +42,14 @@ namespace GenericEditorSchemaProvider
                     strTabItemHeaderDataBindingID = (child as SecdTabItem).HeaderDataBindingID;
                     DefaultTabItemHeader = (child as SecdTabItem).Label;
 
-                    return;
+                    return true;
                 }
 
-                // Each sibling's recursion overwrites the out values, so the last branch searched
-                // decides the result when nothing matched earlier.
-                GetTabItemHeaderDataBindingID(child, out strTabItemHeaderDataBindingID, out DefaultTabItemHeader);
+                if (GetTabItemHeaderDataBindingID(child, out strTabItemHeaderDataBindingID, out DefaultTabItemHeader))
+                    return true;
             }
+
+            return false;
         }
 
         //Specialized Processing Function
