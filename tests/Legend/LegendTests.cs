@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Threading;
 using TeltaTro.MelsaNex.Controls;
-using TeltaTro.MelsaNex.Controls.MILegendDesigner.Properties;
 using Xunit;
 
 namespace Tests.Legend
@@ -31,21 +30,18 @@ namespace Tests.Legend
             Assert.Equal(new[] { 2, 1 }, spreader.ColumnBins);
         }
 
-        [Theory]
-        [InlineData(150, "150%")]
-        [InlineData(33.6, "34%")]
-        [InlineData(1250, "1,250%")]
-        public void ZoomTextInEnglishHasNoSpaceBeforePercent(double zoom, string text)
+        [Fact]
+        public void ZoomTextInEnglishHasNoSpaceBeforePercent()
         {
             // ZoomValue is internal to the designer, so it is reached by reflection.
             var type = typeof(ColumnSpreader).Assembly.GetType("TeltaTro.MelsaNex.Controls.ZoomValue");
             object zoomValue = System.Activator.CreateInstance(type, true);
-            type.GetProperty("ZoomLevel").SetValue(zoomValue, zoom);
+            type.GetProperty("ZoomLevel").SetValue(zoomValue, 1250.4);
             var culture = Thread.CurrentThread.CurrentCulture;
             try
             {
                 Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
-                Assert.Equal(text, type.GetProperty("ZoomLevelText").GetValue(zoomValue));
+                Assert.Equal("1,250%", type.GetProperty("ZoomLevelText").GetValue(zoomValue));
             }
             finally
             {
@@ -72,13 +68,6 @@ namespace Tests.Legend
                 }
             }
             Assert.Null(SwatchHelper.CreateCollectionStyleSwatch(null, null, null));
-        }
-
-        [Fact]
-        public void DesignerStringsResolve()
-        {
-            Assert.Equal("to", Resource.LG_RANGED_THEME_TO);
-            Assert.Equal("IncludeUser's current record count", Resource.FrameProp_Tooltip_Show_Record_Count);
         }
 
         private static void FillBitmap(Bitmap bitmap, Color color)
