@@ -26,7 +26,8 @@ namespace HostExample
         /// </summary>
         public static int Record(string file)
         {
-            new Application();
+            // Closing the viewer's window must not shut the application down before the editor's.
+            new Application { ShutdownMode = ShutdownMode.OnExplicitShutdown };
             LibrarySchemaInfo schemaInfo = new LibrarySchemaInfo();
             IRecordViewer viewer = CatalogServicesUI.SchemaViewerFactory.GetViewerForRecord(ElementSetType.full.ToString(), File.ReadAllText(file), schemaInfo);
             if (viewer == null)
@@ -46,11 +47,14 @@ namespace HostExample
                 Console.Error.WriteLine("No schema provider edits " + file);
                 return 1;
             }
-            Show(editor.ID, editor.UserControl);
             ILocalEditor localEditor = editor.UserControl as ILocalEditor;
-            if (localEditor != null && localEditor.IsDirty && localEditor.IsValid)
+            string editedXml = null;
+            // Taken while the window is still open, so the field last typed in still has the focus
+            // and GetEditedXml commits it.
+            Show(editor.ID, editor.UserControl, (sender, e) => editedXml = localEditor != null && localEditor.IsDirty ? localEditor.GetEditedXml() : null);
+            if (editedXml != null && localEditor.IsValid)
             {
-                Console.WriteLine(localEditor.GetEditedXml());
+                Console.WriteLine(editedXml);
             }
             return 0;
         }
@@ -102,15 +106,18 @@ namespace HostExample
             LegendDesignerControl designer = new LegendDesignerControl();
             LegendHost host = new LegendHost(designer);
             designer.Controller = host;
-            host.AddFrame("Land use", "Zoning 2026", new[] { "Residential", "Commercial", "Industrial", "Parks" }, 10, 10);
-            host.AddFrame("Roads", null, new[] { "Motorway", "Main road", "Street", "Track", "Path" }, 260, 10);
+            // Positions in inches, as the GIS gives them (AddLegend turns them into WPF units).
+            host.AddFrame("Land use", "Zoning 2026", new[] { "Residential", "Commercial", "Industrial", "Parks" }, 0.1, 0.1);
+            host.AddFrame("Roads", null, new[] { "Motorway", "Main road", "Street", "Track", "Path" }, 2.7, 0.1);
             new Window { Title = "Legend designer", Content = designer, Width = 800, Height = 600 }.ShowDialog();
             return 0;
         }
 
-        static void Show(string title, UserControl content)
+        static void Show(string title, UserControl content, System.ComponentModel.CancelEventHandler closing = null)
         {
-            new Window { Title = title, Content = content, Width = 800, Height = 600 }.ShowDialog();
+            Window window = new Window { Title = title, Content = content, Width = 800, Height = 600 };
+            window.Closing += closing;
+            window.ShowDialog();
         }
     }
 }
