@@ -77,6 +77,8 @@ namespace HostExample
         public LegendHost(LegendDesignerControl designer)
         {
             _designer = designer;
+            // The GIS hands its grid colour on; the grid's own default is the canvas colour.
+            _designer.SetGridSettings(Colors.LightGray, false, false);
         }
 
         public void AddFrame(string title, string subtitle, string[] labels, double x, double y)
@@ -103,6 +105,14 @@ namespace HostExample
                 NumColumns = frame.ColumnsNumber,
                 ShowRecordCount = frame.ShowRecordCount
             };
+            // The dialog's font buttons read these.
+            string family; double size; bool italic, bold; Color color;
+            frame.GetTitleFont(out family, out size, out italic, out bold, out color);
+            properties.TitleFontProperties = new FontProperties(family, size, italic, bold, color);
+            frame.GetSubtitleFont(out family, out size, out italic, out bold, out color);
+            properties.SubtitleFontProperties = new FontProperties(family, size, italic, bold, color);
+            frame.GetRowsFont(out family, out size, out italic, out bold, out color);
+            properties.LabelFontProperties = new FontProperties(family, size, italic, bold, color);
             foreach (LegendRowVm row in frame.LegendRows)
             {
                 properties.LabelRows.Add(new LabelRow(row.OriginalIndex, row.Swatch, row.Label, row.Count, row.IsVisible) { DisplayIndex = row.DisplayIndex });
@@ -114,11 +124,13 @@ namespace HostExample
             frame.Subtitle = properties.Subtitle;
             frame.ShowRecordCount = properties.ShowRecordCount;
             frame.LabelOrder = properties.LabelOrder;
+            // LabelRows keep the frame's row order; SetRowVisible/SetRowDisplayIndex count in the
+            // frame's sorted order, so the rows are set directly.
             for (int i = 0; i < properties.LabelRows.Count; i++)
             {
                 frame.LegendRows[i].Label = properties.LabelRows[i].Label;
-                frame.SetRowVisible(i, properties.LabelRows[i].IsVisible);
-                frame.SetRowDisplayIndex(i, properties.LabelRows[i].DisplayIndex);
+                frame.LegendRows[i].IsVisible = properties.LabelRows[i].IsVisible;
+                frame.LegendRows[i].DisplayIndex = properties.LabelRows[i].DisplayIndex;
             }
             _designer.SetLegendColumns(frame, properties.NumColumns);
             _designer.UpdateControl(frame, true);

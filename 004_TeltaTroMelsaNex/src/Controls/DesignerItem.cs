@@ -60,8 +60,9 @@ namespace TeltaTro.MelsaNex.Controls
 
             canvas.Focus();
             canvas.SelectOnClick(this, InputUtility.IsShiftPressed || InputUtility.IsCtrlPressed);
-            // Only a selected item drags; a Ctrl click that deselected it does not.
-            if (IsSelected)
+            // Only a selected item drags; a Ctrl click that deselected it does not. The second
+            // press of a double click opens the frame properties and starts no drag.
+            if (IsSelected && e.ClickCount == 1)
             {
                 _dragStartPoint = e.GetPosition(canvas);
                 _didMove = false;
