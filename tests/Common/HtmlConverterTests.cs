@@ -64,6 +64,17 @@ namespace Tests.Common
         }
 
         [Fact]
+        public void LessThanBeforeAnUnknownNameStaysText()
+        {
+            foreach (string line in new[] { "Contact: Jane <jane@example.org>", "Depth d<dmax applies." })
+            {
+                XElement section = LoadChecked(HtmlToXamlConverter.ConvertHtmlToXaml(line + "\nUpdated", false, null, null));
+                Assert.Equal(new[] { "Run", "LineBreak", "Run" }, section.Element(Wpf + "Paragraph").Elements().Select(e => e.Name.LocalName));
+                Assert.Equal(new[] { line, "Updated" }, section.Descendants(Wpf + "Run").Select(r => (string)r.Attribute("Text")));
+            }
+        }
+
+        [Fact]
         public void LooseMarkupIsNestedAsFlowDocumentAllows()
         {
             string html = "lead<div><p>a</p>b<b>c<p>d</p>e</b></div></span>" +

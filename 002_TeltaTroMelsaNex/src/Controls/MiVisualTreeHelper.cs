@@ -104,9 +104,9 @@ namespace TeltaTro.MelsaNex.Controls
 
             for (int i = 0; i < VisualTreeHelper.GetChildrenCount(parent); i++)
             {
-                // Each pass looks at child i itself, then at the first Button below it.
+                // Each child is tested when it is a Button, else its whole subtree is searched.
                 DependencyObject child = VisualTreeHelper.GetChild(parent, i);
-                Button result = child as Button ?? FindChild<Button>(child);
+                Button result = child as Button ?? FindButtonByCommand(child, command);
                 if (result == null)
                     continue;
                 else

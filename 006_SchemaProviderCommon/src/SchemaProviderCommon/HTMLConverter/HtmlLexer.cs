@@ -5,7 +5,8 @@ namespace SchemaProviderCommon.HTMLConverter
 {
     /// <summary>
     /// Splits HTML text into tokens. Outside a tag everything up to the next tag is one Text
-    /// token; a '&lt;' that does not start a tag (as in "a &lt; b") stays text. Inside a tag it
+    /// token; a '&lt;' that is not followed by a known element name (as in "a &lt; b" or
+    /// "d&lt;dmax") stays text. Inside a tag it
     /// gives the tag name and attribute names as Name, attribute values as Atom (quoted or not),
     /// EqualSign, and TagEnd or EmptyTagEnd. Comments, doctypes and processing instructions come
     /// out as one Comment token each.
@@ -65,7 +66,7 @@ namespace SchemaProviderCommon.HTMLConverter
                     ReadComment();
                     return;
                 }
-                if (Char.IsLetter(Peek(1)))
+                if (IsElementName(1))
                 {
                     _position++;
                     _inTag = true;
@@ -73,7 +74,7 @@ namespace SchemaProviderCommon.HTMLConverter
                     TokenType = HtmlTokenType.OpeningTagStart;
                     return;
                 }
-                if (Peek(1) == '/' && Char.IsLetter(Peek(2)))
+                if (Peek(1) == '/' && IsElementName(2))
                 {
                     _position += 2;
                     _inTag = true;
@@ -89,12 +90,26 @@ namespace SchemaProviderCommon.HTMLConverter
             while (_position < _input.Length)
             {
                 char next = Peek(1);
-                if (_input[_position] == '<' && (Char.IsLetter(next) || next == '/' || next == '!' || next == '?'))
+                if (_input[_position] == '<' && (IsElementName(1) || (next == '/' && IsElementName(2)) || next == '!' || next == '?'))
                     break;
                 text.Append(_input[_position++]);
             }
             Value = text.ToString();
             TokenType = HtmlTokenType.Text;
+        }
+
+        /// <summary>
+        /// True when a known element name starts at the offset and ends the word.
+        /// </summary>
+        private bool IsElementName(int offset)
+        {
+            int start = _position + offset;
+            int end = start;
+            while (end < _input.Length && Char.IsLetterOrDigit(_input[end]))
+                end++;
+            char after = end < _input.Length ? _input[end] : '>';
+            return (after == '>' || after == '/' || Char.IsWhiteSpace(after)) &&
+                   HtmlToXamlConverter.KnownElements.Contains(_input.Substring(start, end - start).ToLowerInvariant());
         }
 
         private void ReadComment()

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -10,8 +11,9 @@ namespace SchemaProviderCommon.HTMLConverter
     /// <summary>
     /// Turns the HTML of a record's text field into XAML text for XamlReader.Load: a FlowDocument
     /// (or a Section) of Paragraphs and Lists. Handled elements: p, div, blockquote, h1-h6, br, b,
-    /// strong, i, em, u, ins, ul, ol, li and a; any other element passes its content through, and
-    /// script, style, head and title are dropped. Text without any tag keeps its lines.
+    /// strong, i, em, u, ins, ul, ol, li and a; the other names in KnownElements pass their content
+    /// through, and script, style, head and title are dropped. A '&lt;' before any other name stays
+    /// text. Text without any tag keeps its lines.
     /// </summary>
     public static class HtmlToXamlConverter
     {
@@ -26,6 +28,12 @@ namespace SchemaProviderCommon.HTMLConverter
         private static readonly HashSet<string> VoidElements = new HashSet<string> { "br", "hr", "img", "input", "meta", "link", "area", "base", "col", "param", "wbr" };
         private static readonly HashSet<string> BlockElements = new HashSet<string> { "p", "div", "blockquote", "h1", "h2", "h3", "h4", "h5", "h6", "ul", "ol", "li", "hr", "table", "tr", "pre", "center", "address" };
         private static readonly HashSet<string> DroppedElements = new HashSet<string> { "script", "style", "head", "title" };
+
+        /// <summary>
+        /// The element names that are read as tags.
+        /// </summary>
+        internal static readonly HashSet<string> KnownElements = new HashSet<string>(VoidElements.Concat(BlockElements).Concat(DroppedElements)
+            .Concat(new[] { "b", "strong", "i", "em", "u", "ins", "a", "span", "font", "html", "body" }));
         private static readonly Regex WhiteSpace = new Regex(@"[ \t\r\n\f]+");
 
         /// <summary>
