@@ -67,7 +67,8 @@ namespace HostExample
 {
     /// <summary>
     /// The GIS's side of the legend designer, kept to what the example needs: it places the
-    /// frames and opens the frame properties dialog for a double-clicked frame.
+    /// frames, opens the frame properties dialog for a double-clicked frame with a font picker
+    /// behind its font buttons, and removes the selected frames on Delete.
     /// </summary>
     class LegendHost : ILegendDesignerController, ILegendFramePropertiesController
     {
@@ -132,6 +133,12 @@ namespace HostExample
                 frame.LegendRows[i].IsVisible = properties.LabelRows[i].IsVisible;
                 frame.LegendRows[i].DisplayIndex = properties.LabelRows[i].DisplayIndex;
             }
+            IFontProperties font = properties.TitleFontProperties;
+            frame.SetTitleFont(font.FontFamily, font.Size, font.Italic, font.Bold, font.Color);
+            font = properties.SubtitleFontProperties;
+            frame.SetSubtitleFont(font.FontFamily, font.Size, font.Italic, font.Bold, font.Color);
+            font = properties.LabelFontProperties;
+            frame.SetRowsFont(font.FontFamily, font.Size, font.Italic, font.Bold, font.Color);
             _designer.SetLegendColumns(frame, properties.NumColumns);
             _designer.UpdateControl(frame, true);
         }
@@ -144,11 +151,28 @@ namespace HostExample
 
         public bool ShowDialog(LegendFrameProperties legendFrameProperties, uint fHandleThemeProperties) { return ShowDialog(legendFrameProperties); }
         public void ShowDialogHelp() { }
+
+        /// <summary>
+        /// Windows Forms' font dialog, with its colour, set from the values handed in; sizes in points.
+        /// </summary>
         public bool ShowFontPicker(string inFontFamily, double inSize, bool inItalic, bool inBold, Color inColor,
             out string outFontFamily, out double outSize, out bool outItalic, out bool outBold, out Color outColor)
         {
             outFontFamily = inFontFamily; outSize = inSize; outItalic = inItalic; outBold = inBold; outColor = inColor;
-            return false;
+            System.Drawing.FontStyle style = (inItalic ? System.Drawing.FontStyle.Italic : 0) | (inBold ? System.Drawing.FontStyle.Bold : 0);
+            using (System.Windows.Forms.FontDialog picker = new System.Windows.Forms.FontDialog { ShowColor = true })
+            {
+                picker.Font = new System.Drawing.Font(inFontFamily, (float)inSize, style, System.Drawing.GraphicsUnit.Point);
+                picker.Color = System.Drawing.Color.FromArgb(inColor.A, inColor.R, inColor.G, inColor.B);
+                if (picker.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    return false;
+                outFontFamily = picker.Font.FontFamily.Name;
+                outSize = picker.Font.SizeInPoints;
+                outItalic = picker.Font.Italic;
+                outBold = picker.Font.Bold;
+                outColor = Color.FromArgb(picker.Color.A, picker.Color.R, picker.Color.G, picker.Color.B);
+                return true;
+            }
         }
         public void RecalcRecordCounts(LegendFrameProperties legendFrameProperties) { }
         public void RecalcDefaultText(LegendFrameProperties legendFrameProperties) { }
@@ -165,7 +189,21 @@ namespace HostExample
         public void OnContextMenuRequested() { }
         public void ReportErrors(bool bImmediate) { }
         public void OnModifyThematics(int legendNum) { }
-        public void NotifyKeyDown(KeyEventArgs e) { }
+
+        /// <summary>
+        /// As the GIS does, Delete removes the selected frames, except while a text box (the zoom
+        /// box) is typed in. Frames are numbered in the canvas's order, so the list drops them too.
+        /// </summary>
+        public void NotifyKeyDown(KeyEventArgs e)
+        {
+            if (e.Key != Key.Delete || e.OriginalSource is System.Windows.Controls.Primitives.TextBoxBase)
+                return;
+            foreach (LegendControl frame in _frames.Where(_designer.IsLegendFrameSelected).ToList())
+            {
+                _designer.RemoveLegend(frame);
+                _frames.Remove(frame);
+            }
+        }
         public void OnFrameSelectionChanged() { }
         public bool UpdateThemeColumnsNumber(LegendControl legend) { return false; }
         public bool QuickRefresh() { return true; }

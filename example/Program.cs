@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.ServiceModel;
 using System.Xml;
 using LANVARIO.Ogc.Filter;
 using TeltaTro.MelsaNex.LibraryServices;
@@ -55,10 +56,19 @@ namespace HostExample
         static int Library(string url)
         {
             LibraryServiceInfo library = new LibraryServiceInfo(new LibraryServicePrefs { LibSvcDefaultURL = url });
-            string firstRecord = List(library, "/", 0);
-            if (firstRecord != null)
+            try
             {
-                Console.WriteLine(library.GetRecord(firstRecord).Any.OuterXml);
+                string firstRecord = List(library, "/", 0);
+                if (firstRecord != null)
+                {
+                    Console.WriteLine(library.GetRecord(firstRecord).Any.OuterXml);
+                }
+            }
+            catch (CommunicationException e)
+            {
+                // Faults included: FaultException is a CommunicationException.
+                Console.Error.WriteLine(e.Message);
+                return 1;
             }
             return 0;
         }

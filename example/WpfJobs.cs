@@ -98,7 +98,7 @@ namespace HostExample
 
         /// <summary>
         /// Shows 004's legend designer with two frames; a double-clicked frame opens the frame
-        /// properties dialog through the host's controllers.
+        /// properties dialog through the host's controllers, and Delete removes the selected frames.
         /// </summary>
         public static int Legend()
         {
