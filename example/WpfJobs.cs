@@ -115,7 +115,9 @@ namespace HostExample
 
         static void Show(string title, UserControl content, System.ComponentModel.CancelEventHandler closing = null)
         {
-            Window window = new Window { Title = title, Content = content, Width = 800, Height = 600 };
+            // The forms are taller than the window.
+            ScrollViewer scrollViewer = new ScrollViewer { Content = content, VerticalScrollBarVisibility = ScrollBarVisibility.Auto };
+            Window window = new Window { Title = title, Content = scrollViewer, Width = 800, Height = 600 };
             window.Closing += closing;
             window.ShowDialog();
         }

@@ -20,7 +20,8 @@ namespace GenericEditorSchemaProvider
         public xImageControl()
         {
             InitializeComponent();
-            _fallbackBitmapImage = DrawDefaultImage("images/BlankOverview.png");
+            // This assembly's pack URI: a relative one would be looked up in the host application.
+            _fallbackBitmapImage = DrawDefaultImage("pack://application:,,,/" + typeof(xImageControl).Assembly.GetName().Name + ";component/images/BlankOverview.png");
         }
 
         public BitmapImage FallBackImage

@@ -18,9 +18,11 @@ namespace Tests.GenericEditor
             "<gmd:MD_Metadata xmlns:gmd='" + Gmd + "' xmlns:gco='http://www.isotc211.org/2005/gco'>"
             + "<gmd:fileIdentifier><gco:CharacterString>rec-1</gco:CharacterString></gmd:fileIdentifier>"
             + "<gmd:dateStamp><gco:Date>2020-01-01</gco:Date></gmd:dateStamp>"
+            + "<gmd:metadataStandardName><gco:CharacterString>ISO 19115</gco:CharacterString></gmd:metadataStandardName>"
             + "<gmd:identificationInfo><gmd:MD_DataIdentification>"
             + "<gmd:citation><gmd:CI_Citation><gmd:title><gco:CharacterString>Rivers</gco:CharacterString></gmd:title></gmd:CI_Citation></gmd:citation>"
             + "<gmd:descriptiveKeywords><gmd:MD_Keywords>" + keywords + "<gmd:type/></gmd:MD_Keywords></gmd:descriptiveKeywords>"
+            + "<gmd:language><gco:CharacterString>eng</gco:CharacterString></gmd:language>"
             + "</gmd:MD_DataIdentification></gmd:identificationInfo></gmd:MD_Metadata>";
 
         static XmlNamespaceManager Load(string xml, Secd secd, out XmlDocument doc)
@@ -76,8 +78,8 @@ namespace Tests.GenericEditor
             MetadataRecordProcessor.CreateMissingNodes(doc, nsmgr, secd);
             MetadataRecordProcessor.EnforceFieldsOrdering(doc, nsmgr, secd);
 
-            Assert.Equal(new[] { "fileIdentifier", "contact", "dateStamp", "identificationInfo", "distributionInfo" }, ChildNames(doc.DocumentElement));
-            Assert.Equal(new[] { "citation", "abstract", "descriptiveKeywords", "extent" }, ChildNames(doc.SelectSingleNode(Ident, nsmgr)));
+            Assert.Equal(new[] { "fileIdentifier", "contact", "dateStamp", "metadataStandardName", "identificationInfo", "distributionInfo" }, ChildNames(doc.DocumentElement));
+            Assert.Equal(new[] { "citation", "abstract", "graphicOverview", "descriptiveKeywords", "language", "extent" }, ChildNames(doc.SelectSingleNode(Ident, nsmgr)));
             Assert.Equal(new[] { "title", "date" }, ChildNames(doc.SelectSingleNode(Ident + "/gmd:citation/gmd:CI_Citation", nsmgr)));
             Assert.Equal(new[] { "westBoundLongitude", "eastBoundLongitude", "southBoundLatitude", "northBoundLatitude" },
                 ChildNames(doc.SelectSingleNode(Ident + "/gmd:extent/gmd:EX_Extent/gmd:geographicElement/gmd:EX_GeographicBoundingBox", nsmgr)));
@@ -88,8 +90,8 @@ namespace Tests.GenericEditor
             doc.SelectSingleNode(Ident + "/gmd:abstract/gco:CharacterString", nsmgr).InnerText = "Main rivers";
             MetadataRecordProcessor.ExecutePreSaveOperations(doc, nsmgr, secd);
 
-            Assert.Equal(new[] { "fileIdentifier", "dateStamp", "identificationInfo" }, ChildNames(doc.DocumentElement));
-            Assert.Equal(new[] { "citation", "abstract", "descriptiveKeywords" }, ChildNames(doc.SelectSingleNode(Ident, nsmgr)));
+            Assert.Equal(new[] { "fileIdentifier", "dateStamp", "metadataStandardName", "identificationInfo" }, ChildNames(doc.DocumentElement));
+            Assert.Equal(new[] { "citation", "abstract", "descriptiveKeywords", "language" }, ChildNames(doc.SelectSingleNode(Ident, nsmgr)));
             Assert.Equal(new[] { "title" }, ChildNames(doc.SelectSingleNode(Ident + "/gmd:citation/gmd:CI_Citation", nsmgr)));
             Assert.Equal("water", doc.SelectSingleNode("//gmd:keyword", nsmgr).InnerText);
         }
