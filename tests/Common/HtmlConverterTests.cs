@@ -72,6 +72,8 @@ namespace Tests.Common
                 Assert.Equal(new[] { "Run", "LineBreak", "Run" }, section.Element(Wpf + "Paragraph").Elements().Select(e => e.Name.LocalName));
                 Assert.Equal(new[] { line, "Updated" }, section.Descendants(Wpf + "Run").Select(r => (string)r.Attribute("Text")));
             }
+            XElement sup = LoadChecked(HtmlToXamlConverter.ConvertHtmlToXaml("km<sup>2</sup>", false, null, null));
+            Assert.Equal(new[] { "km", "2" }, sup.Descendants(Wpf + "Run").Select(r => (string)r.Attribute("Text")));
         }
 
         [Fact]

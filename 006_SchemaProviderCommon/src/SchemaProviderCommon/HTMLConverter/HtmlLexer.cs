@@ -5,7 +5,7 @@ namespace SchemaProviderCommon.HTMLConverter
 {
     /// <summary>
     /// Splits HTML text into tokens. Outside a tag everything up to the next tag is one Text
-    /// token; a '&lt;' that is not followed by a known element name (as in "a &lt; b" or
+    /// token; a '&lt;' that is not followed by an HTML element name (as in "a &lt; b" or
     /// "d&lt;dmax") stays text. Inside a tag it
     /// gives the tag name and attribute names as Name, attribute values as Atom (quoted or not),
     /// EqualSign, and TagEnd or EmptyTagEnd. Comments, doctypes and processing instructions come
@@ -99,7 +99,7 @@ namespace SchemaProviderCommon.HTMLConverter
         }
 
         /// <summary>
-        /// True when a known element name starts at the offset and ends the word.
+        /// True when an HTML element name starts at the offset and ends the word.
         /// </summary>
         private bool IsElementName(int offset)
         {

@@ -11,9 +11,9 @@ namespace SchemaProviderCommon.HTMLConverter
     /// <summary>
     /// Turns the HTML of a record's text field into XAML text for XamlReader.Load: a FlowDocument
     /// (or a Section) of Paragraphs and Lists. Handled elements: p, div, blockquote, h1-h6, br, b,
-    /// strong, i, em, u, ins, ul, ol, li and a; the other names in KnownElements pass their content
-    /// through, and script, style, head and title are dropped. A '&lt;' before any other name stays
-    /// text. Text without any tag keeps its lines.
+    /// strong, i, em, u, ins, ul, ol, li and a; every other HTML element passes its content through,
+    /// and script, style, head and title are dropped. A '&lt;' before a word that is no HTML element
+    /// name (KnownElements) stays text. Text without any tag keeps its lines.
     /// </summary>
     public static class HtmlToXamlConverter
     {
@@ -30,10 +30,18 @@ namespace SchemaProviderCommon.HTMLConverter
         private static readonly HashSet<string> DroppedElements = new HashSet<string> { "script", "style", "head", "title" };
 
         /// <summary>
-        /// The element names that are read as tags.
+        /// The element names that are read as tags: those of HTML 4.01 and HTML5.
         /// </summary>
         internal static readonly HashSet<string> KnownElements = new HashSet<string>(VoidElements.Concat(BlockElements).Concat(DroppedElements)
-            .Concat(new[] { "b", "strong", "i", "em", "u", "ins", "a", "span", "font", "html", "body" }));
+            .Concat(new[] { "b", "strong", "i", "em", "u", "ins", "a", "span", "font", "html", "body",
+                "abbr", "acronym", "applet", "article", "aside", "audio", "basefont", "bdi", "bdo", "big", "button", "canvas",
+                "caption", "cite", "code", "colgroup", "data", "datalist", "dd", "del", "details", "dfn", "dialog", "dir",
+                "dl", "dt", "embed", "fieldset", "figcaption", "figure", "footer", "form", "frame", "frameset", "header",
+                "hgroup", "iframe", "isindex", "kbd", "keygen", "label", "legend", "main", "map", "mark", "math", "menu",
+                "menuitem", "meter", "nav", "noframes", "noscript", "object", "optgroup", "option", "output", "picture",
+                "progress", "q", "rb", "rp", "rt", "rtc", "ruby", "s", "samp", "search", "section", "select", "slot", "small",
+                "source", "strike", "sub", "summary", "sup", "svg", "tbody", "td", "template", "textarea", "tfoot", "th",
+                "thead", "time", "track", "tt", "var", "video" }));
         private static readonly Regex WhiteSpace = new Regex(@"[ \t\r\n\f]+");
 
         /// <summary>
