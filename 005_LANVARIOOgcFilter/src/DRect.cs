@@ -81,12 +81,13 @@ namespace LANVARIO.Ogc.Filter
         #region DRect merges
         /// <summary>
         /// This sets up inverted extremes so that the first merge takes the merged values as they
-        /// are. The constructor's Sort swaps the fields here, since MaxValue is greater than
-        /// MinValue, which gives x1 = MinValue and x2 = MaxValue.
+        /// are. The fields are set by InitForMerging, not by a constructor, whose Sort would swap
+        /// them.
         /// </summary>
         internal static void InitRectForMerging(out DRect rect)
         {
-            rect = new DRect(double.MaxValue, double.MaxValue, double.MinValue, double.MinValue);
+            rect = new DRect();
+            rect.InitForMerging();
         }
 
         private void MergeRectWithPoint(DPoint Pnt)

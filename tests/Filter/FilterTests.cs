@@ -51,5 +51,14 @@ namespace Tests.Filter
             Assert.NotEqual(new BBOX(a, 0, 0, 1, 1, null), new BBOX(a, box));
             Assert.NotEqual<SpatialFilter>(new Contains(a, box), new Within(a, box));
         }
+
+        [Fact]
+        public void MergesFromTheInitialRectGiveTheBoundingBox()
+        {
+            DRect.InitRectForMerging(out DRect rect);
+            rect.MergeRects(new DRect(1, 2, 3, 4));
+            rect.MergeWithPoint(new DPoint(5, 0));
+            Assert.Equal(new DRect(1, 0, 5, 4), rect);
+        }
     }
 }
