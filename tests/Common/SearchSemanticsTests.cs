@@ -83,11 +83,13 @@ namespace Tests.Common
             foreach (DateSearchSemantic date in new[] { DateSearchSemantic.CreateDate, DateSearchSemantic.EffectiveDate, DateSearchSemantic.RevisionDate, DateSearchSemantic.ReviewDate })
                 Assert.Same(semantics[(SearchSemantic)date], dates[(SearchSemantic)date]);
             Assert.Equal(new[] { "revised" }, dates[SearchSemantic.RevisionDate]);
+            Assert.Equal(4, dates.Count);
 
             var texts = Collect(semantics.TextSearchSemantics());
             Assert.Same(semantics[SearchSemantic.File_Data_Type], texts[SearchSemantic.File_Data_Type]);
             Assert.Same(semantics[SearchSemantic.Organizational_Role], texts[SearchSemantic.Organizational_Role]);
             Assert.Equal(new[] { "type" }, texts[SearchSemantic.Resource_Type]);
+            Assert.Equal(3, texts.Count);
 
             var title = semantics[SearchSemantic.Title];
             title.Add("title");

@@ -61,9 +61,10 @@ namespace SchemaProviderDefinitions
         public IEnumerator DateSearchSemantics()
         {
             SearchSemanticsDictionary dict = new SearchSemanticsDictionary();
+            dict.Clear();
             // Each DateSearchSemantic value is converted by number to SearchSemantic, so the two
-            // enums must share values. The copy still holds every seeded key, and only the date
-            // keys get this instance's lists.
+            // enums must share values. The copy is emptied first, so it holds only the date keys,
+            // with this instance's lists.
             foreach(SearchSemantic semantic in System.Enum.GetValues(typeof(DateSearchSemantic)))
             {
                 dict[semantic] = this[semantic];
@@ -74,9 +75,12 @@ namespace SchemaProviderDefinitions
         public IEnumerator TextSearchSemantics()
         {
             SearchSemanticsDictionary dict = new SearchSemanticsDictionary();
-            dict[SearchSemantic.File_Data_Type] = this[SearchSemantic.File_Data_Type];
-            dict[SearchSemantic.Organizational_Role] = this[SearchSemantic.Organizational_Role];
-            dict[SearchSemantic.Resource_Type] = this[SearchSemantic.Resource_Type]; 
+            // The copy is emptied first, so it holds only the text keys, and Add finds none of
+            // them seeded.
+            dict.Clear();
+            dict.Add(SearchSemantic.File_Data_Type, this[SearchSemantic.File_Data_Type]);
+            dict.Add(SearchSemantic.Organizational_Role, this[SearchSemantic.Organizational_Role]);
+            dict.Add(SearchSemantic.Resource_Type, this[SearchSemantic.Resource_Type]); 
             return dict.GetEnumerator();
         }
 

@@ -24,8 +24,10 @@ namespace SchemaProviderCommon.HTMLConverter
         
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // A null value throws here. The HTML becomes a XAML string, which XamlReader then
-            // parses into a live object for display.
+            // A null value, such as an empty field, gives no document. The HTML becomes a XAML
+            // string, which XamlReader then parses into a live object for display.
+            if (value == null)
+                return null;
             object ns = XamlReader.Load(new XmlTextReader(new StringReader(HtmlToXamlConverter.ConvertHtmlToXaml(value.ToString(), true, assemblyName, routeCommand))));
 
             return ns;
