@@ -40,7 +40,7 @@ namespace TeltaTro.MelsaNex.Controls
 
         private void SelectedItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            Controller.OnFrameSelectionChanged();
+            Controller?.OnFrameSelectionChanged();
         }
 
         // See "How to: Transform Between Device-Independent and Device Pixels"
@@ -287,9 +287,10 @@ namespace TeltaTro.MelsaNex.Controls
                 }
             }
 
-            // The tooltip is read from the controller's string resources, so it can only be set
-            // once a Controller is present.
-            _modifyThemeButton.ToolTip = Controller.GetStringResource(3750);
+            // The tooltip is read from the controller's string resources, so it is set only once
+            // a Controller is present.
+            if (Controller != null)
+                _modifyThemeButton.ToolTip = Controller.GetStringResource(3750);
         }
         
 
@@ -406,7 +407,7 @@ namespace TeltaTro.MelsaNex.Controls
             if (e.EventType == DesignerCanvasEventType.DesignerItemMoved)
             {
                 // Remove auto-layout if user arrangement has changed
-                Controller.SetCustomLayout();
+                Controller?.SetCustomLayout();
             }
             if (e.EventType == DesignerCanvasEventType.DesignerItemHeightChanging)
             {
@@ -464,7 +465,7 @@ namespace TeltaTro.MelsaNex.Controls
         protected override void OnPreviewKeyDown(KeyEventArgs e)
         {
             // The controller sees the key before base handling and before any child handles it.
-            Controller.NotifyKeyDown(e);
+            Controller?.NotifyKeyDown(e);
             base.OnPreviewKeyDown(e);
         }
 
@@ -603,7 +604,7 @@ namespace TeltaTro.MelsaNex.Controls
                         source.GetType() != typeof(RepeatButton))
                     {
                         // fire the context menu request
-                        Controller.OnContextMenuRequested();
+                        Controller?.OnContextMenuRequested();
                         e.Handled = false;
                     }
                 }
@@ -613,7 +614,7 @@ namespace TeltaTro.MelsaNex.Controls
             {
                 // We got a real error
                 // Show the errors
-                Controller.ReportErrors(true);
+                Controller?.ReportErrors(true);
             }
         }
 
@@ -869,6 +870,7 @@ namespace TeltaTro.MelsaNex.Controls
                 if (designerItem != null)
                 {
                     SetContainerHeight(designerItem, desiredHeight);
+                    return true;
                 }
             }
             return false;

@@ -1156,7 +1156,7 @@ namespace TeltaTro.MelsaNex.Dialogs
                 {
                     listLabels.UnselectAll();
                     lbi.IsSelected = true;
-                    listLabels.SelectedItem = lbi;
+                    listLabels.SelectedItem = _lrPendingClick;
                     _lrMostRecentClick = _lrPendingClick;
                     lbi.Focus();
                     _lrPendingClick = null;
