@@ -43,6 +43,13 @@ namespace TeltaTro.MelsaNex.Dialogs
             get { return st_THIS.m_LibraryServiceInfo; }
         }
 
+        static ucLibraryView()
+        {
+            // Select newly expanded items. Registered once for the class, however many views are
+            // made.
+            EventManager.RegisterClassHandler(typeof(TreeViewItem), TreeViewItem.SelectedEvent, new RoutedEventHandler(TreeViewItem_Selected));
+        }
+
         public ucLibraryView(LibraryServiceInfo LibraryServiceInfo)
         {
             m_LibraryServiceInfo = LibraryServiceInfo;
@@ -64,11 +71,8 @@ namespace TeltaTro.MelsaNex.Dialogs
                 }
             }
 
-            // Set before the class handler is registered. The static handler has no instance to
-            // use, so it finds this control through st_THIS.
+            // The class handler has no instance to use, so it finds this control through st_THIS.
             st_THIS = this;
-            // Select newly expanded items.
-            EventManager.RegisterClassHandler(typeof(TreeViewItem), TreeViewItem.SelectedEvent, new RoutedEventHandler(TreeViewItem_Selected));
 
             // The list is filled before InitializeComponent, so the root item's binding sees the
             // folders on its first evaluation.
