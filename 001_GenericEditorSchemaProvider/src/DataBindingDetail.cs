@@ -54,7 +54,7 @@ namespace GenericEditorSchemaProvider
                         {
                             DateTime dt = DateTime.Now;
                             // Both date tokens yield today's date only, in yyyy-MM-dd format.
-                            dataBindingDefaultValue = dt.ToString("yyyy-MM-dd");
+                            dataBindingDefaultValue = dt.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {

@@ -31,7 +31,9 @@ namespace GenericEditorSchemaProvider
                 try
                 {
                     // Record changes from the creator are passed on to whoever subscribed through
-                    // IEditor.RecordChanged.
+                    // IEditor.RecordChanged. Loaded fires again after an unload, so the handler is
+                    // taken off first and stays on once.
+                    MetadataUICreator.RecordChanged -= new EventHandler(_mimdSchema_RecordChanged);
                     MetadataUICreator.RecordChanged += new EventHandler(_mimdSchema_RecordChanged);
 
                     //assign metadataUICreator to the dataContext now..

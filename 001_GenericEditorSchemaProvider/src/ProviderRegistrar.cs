@@ -163,7 +163,9 @@ namespace GenericEditorSchemaProvider
 
             XmlDocument xmlDocForConfigFile = new XmlDocument();
             string ConfigFilePath = Path.Combine(CatalogBrowserPath, "CatalogServicesUI.dll.config");
-            xmlDocForConfigFile.Load(ConfigFilePath);
+            // A missing or malformed config leaves the document empty, so the choice below falls
+            // back to the defaults.
+            try { xmlDocForConfigFile.Load(ConfigFilePath); } catch { }
             string SearchExpression = string.Empty;
 
             string SecdToLoad = string.Empty;
@@ -502,25 +504,25 @@ namespace GenericEditorSchemaProvider
                     {
                         //just a basic check here
                         if (child.ChildNodes.Count >= 1 &&
-                                child.ChildNodes[0].Name == "gco:Decimal")
+                                child.ChildNodes[0].LocalName == "Decimal")
                         {
-                            switch (child.Name)
+                            switch (child.LocalName)
                             {
-                                case "gmd:westBoundLongitude":
+                                case "westBoundLongitude":
                                     // Invariant culture because the record stores numbers with a
                                     // dot whatever the UI locale.
                                     west = double.Parse(child.ChildNodes[0].InnerText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                                     break;
 
-                                case "gmd:eastBoundLongitude":
+                                case "eastBoundLongitude":
                                     east = double.Parse(child.ChildNodes[0].InnerText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                                     break;
 
-                                case "gmd:northBoundLatitude":
+                                case "northBoundLatitude":
                                     north = double.Parse(child.ChildNodes[0].InnerText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                                     break;
 
-                                case "gmd:southBoundLatitude":
+                                case "southBoundLatitude":
                                     south = double.Parse(child.ChildNodes[0].InnerText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
                                     break;
                             }

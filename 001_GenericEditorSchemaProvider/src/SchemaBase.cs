@@ -63,14 +63,13 @@ namespace GenericEditorSchemaProvider
         /// <param name="newPropertyValue">The new value of the property</param>
         protected void OnDataChanged<T>(string propertyName, ref T oldPropertyValue, ref T newPropertyValue)
         {
-            // Marks the record dirty on every call, even when the new value equals the old one and
-            // no notification is raised.
-            IsDirty = true;
             // Null old and null new count as no change; otherwise the old value's Equals decides,
-            // so a type's own Equals override controls whether binding is notified.
+            // so a type's own Equals override controls whether the record is marked dirty and
+            // binding is notified.
             if (oldPropertyValue == null ? newPropertyValue != null :
                 !oldPropertyValue.Equals(newPropertyValue))
             {
+                IsDirty = true;
                 // Writes through the ref so the caller's backing field holds the new value before
                 // listeners read the property.
                 oldPropertyValue = newPropertyValue;

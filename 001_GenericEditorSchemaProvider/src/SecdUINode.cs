@@ -203,8 +203,9 @@ namespace GenericEditorSchemaProvider
                 else
                 {
                     xUserControl lastCreatedChildUI = null;
-                    // A child that fails is skipped so the rest are still built. The first
-                    // successfully created child is returned, or null if there is none.
+                    // A child that fails is skipped so the rest are still built, and its failure
+                    // is reported to the editor as an error. The first successfully created child
+                    // is returned, or null if there is none.
                     foreach (SecdUINode secdUINode in ChildrenSecdUINodes)
                     {
                         try
@@ -213,13 +214,17 @@ namespace GenericEditorSchemaProvider
                             if (xUserControlUI == null)
                                 xUserControlUI = lastCreatedChildUI;
                         }
-                        catch (Exception)
-                        { }
+                        catch (Exception ex)
+                        {
+                            parentMetadataUICreator.AddError(secdUINode.GetType().Name + "#" + secdUINode.GetHashCode(), ex.Message);
+                        }
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A repeated block that fails gives null and is reported to the editor as an error.
+                parentMetadataUICreator.AddError(GetType().Name + "#" + GetHashCode(), ex.Message);
             }
 
             return xUserControlUI;
@@ -239,11 +244,13 @@ namespace GenericEditorSchemaProvider
                 {
                     foreach (XPathDefinition containedXPathDefinition in OriginalXPathListOfAField)
                     {
+                        // A field path is paired only with a collection path it starts with.
+                        if (!containedXPathDefinition.XPath.StartsWith(parentCollectionViewXPathDefinition.XPath + "/"))
+                            continue;
                         xpathItem = new XPathDefinition();
                         // Makes the field path relative to the repeated element: "/a/b" and
-                        // "/a/b/c/@d" give "c/@d". Only the length of the collection path is used,
-                        // so every field path must start with it followed by a separator. The
-                        // result holds one entry per pair, grouped by collection path.
+                        // "/a/b/c/@d" give "c/@d". The result holds one entry per matching pair,
+                        // grouped by collection path.
                         xpathItem.XPath = containedXPathDefinition.XPath.Substring(parentCollectionViewXPathDefinition.XPath.Length + 1);
                         xpathItem.Index = containedXPathDefinition.Index;
 

@@ -89,7 +89,11 @@ namespace GenericEditorSchemaProvider
                 ContentControl ctrlCC = parentUI as ContentControl;
                 if (ctrlCC.Visibility == Visibility.Visible)
                 {
-                    bHasVisibleChildren |= HideIfNoVisibleChildren(ctrlCC.Content as FrameworkElement);
+                    // Content that is not an element, such as a label's text, is visible as it is.
+                    if (ctrlCC.Content is FrameworkElement)
+                        bHasVisibleChildren |= HideIfNoVisibleChildren(ctrlCC.Content as FrameworkElement);
+                    else
+                        bHasVisibleChildren |= ctrlCC.Content != null;
                 }
             }
 

@@ -100,7 +100,8 @@ namespace GenericEditorSchemaProvider
                 return strXPath.Substring(iIndexOfColon + 1);
             }
 
-            return string.Empty;
+            // An attribute without a prefix is its own name.
+            return strXPath;
         }
 
         //--------------------------------------------------------------------------------

@@ -184,6 +184,7 @@ namespace GenericEditorSchemaProvider
                     _uiProperties.Apply(checkBox);
 
                     string strValue = FieldDetail.DataBindingDetail.Enumeration.Enumerations[strKey];
+                    string strFirstXPath = null;
 
                     foreach (XPathDefinition xPathDef in FieldDetail.DataBindingDetail.XPathList)
                     {
@@ -194,19 +195,27 @@ namespace GenericEditorSchemaProvider
                         //Get the xpath
                         // Select Nodes by XPath. 
                         strXPath = XmlUtility.GetXPathWithGivenValue(strXPath, strValue);
+                        if (strFirstXPath == null)
+                            strFirstXPath = strXPath;
 
                         XmlNodeList nodeList = xmlNodeParent.SelectNodes(strXPath, MetadataUICreator.XmlnsManagerForDataDoc);
                         if (nodeList.Count > 0) //The value mentioned specifically applicable for radion and checkbox input.
                         {
                             checkBox.IsChecked = true;
                         }
+                        else if (xPathDef != FieldDetail.DataBindingDetail.XPathList[FieldDetail.DataBindingDetail.XPathList.Count - 1])
+                        {
+                            // A later XPath may still hold the value.
+                            continue;
+                        }
                         else
                         {
-                            // A value with no entry gets one created and its box stays unticked,
+                            // A value with no entry under any XPath gets one created under the
+                            // first XPath, as AddNewRecord builds it, and its box stays unticked,
                             // so the select is repeated to point Tag at the new node, which save
                             // deletes if the box is still unticked.
                             AddNewRecord(xmlNodeParent, strValue);
-                            nodeList = xmlNodeParent.SelectNodes(strXPath, MetadataUICreator.XmlnsManagerForDataDoc);
+                            nodeList = xmlNodeParent.SelectNodes(strFirstXPath, MetadataUICreator.XmlnsManagerForDataDoc);
                         }
                         checkBox.Tag = nodeList[0]; //To be used while deleting
 
@@ -263,11 +272,24 @@ namespace GenericEditorSchemaProvider
                 {
                     foreach (CheckBox chkBox in _lstCheckBox)
                     {
+                        // A box whose node an earlier save deleted, and that is ticked again, gets
+                        // its value added to the record anew.
+                        XmlNode xmlNodeParent = XMLNodeCorrespondingToParentOfEnumeration as XmlNode;
+                        if (chkBox.IsChecked == true && chkBox.Tag == null && xmlNodeParent != null)
+                        {
+                            string strValue = FieldDetail.DataBindingDetail.Enumeration.Enumerations[chkBox.Content as string];
+                            AddNewRecord(xmlNodeParent, strValue);
+                            string strXPath = FieldDetail.DataBindingDetail.XPathList[0].XPath.Substring((XmlUtility.GetParentXPath(_dummyDataBindingDetailOfParentOfEnumeration.XPathList[0].XPath)).Length + 1);
+                            chkBox.Tag = xmlNodeParent.SelectSingleNode(XmlUtility.GetXPathWithGivenValue(strXPath, strValue), MetadataUICreator.XmlnsManagerForDataDoc);
+                        }
+
                         //Unchecked -- Delete Node
                         if (chkBox.IsChecked != true && chkBox.Tag != null)
                         {
                             //If its the only element then delete the tree nodes
                             MetadataRecordProcessor.DeleteXMLHierarchyTillParentHaveTwoOrMoreChildren(chkBox.Tag as XmlNode, FieldDetail.DataBindingDetail.XPathList[0].XPath, true);
+                            // The deleted node is forgotten, so ticking the box again adds it back.
+                            chkBox.Tag = null;
                         }
                         else if (chkBox.IsChecked == true && chkBox.Tag != null) // Add inner text if the value that points to xpath is missing.
                         {

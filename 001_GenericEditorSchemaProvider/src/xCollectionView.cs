@@ -175,11 +175,10 @@ namespace GenericEditorSchemaProvider
                                 try
                                 {
                                     // Makes the field path relative to the entry by cutting the
-                                    // entry's indexed path plus the following separator. Example:
-                                    // entry "a/b[1]" (length 6) with field "a/b/c" gives the
-                                    // substring from index 7. A failure here is swallowed and that
-                                    // path is skipped.
-                                    strMetadataExplorerNodeXPath = fieldXPathDefinition.XPath.Substring(mainXPathDefinition.IndexedXPath.Length + 1);
+                                    // entry's path plus the following separator, as the fields
+                                    // bind: entry "a/b" with field "a/b/c" gives "c". A failure
+                                    // here is swallowed and that path is skipped.
+                                    strMetadataExplorerNodeXPath = fieldXPathDefinition.XPath.Substring(mainXPathDefinition.XPath.Length + 1);
                                     xmlNodeList = entityNode.SelectNodes(strMetadataExplorerNodeXPath, MetadataUICreator.XmlnsManagerForDataDoc);
 
                                     // The deletion below uses the last entry path that matched any

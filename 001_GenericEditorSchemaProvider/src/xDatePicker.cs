@@ -65,7 +65,7 @@ namespace GenericEditorSchemaProvider
             {
 				DateTime? dateTime = DatePicker.SelectedDate;
                 if (dateTime.HasValue == true)
-                    (XMLNodeCorrespondingToDate as XmlNode).InnerText = dateTime.Value.ToString("yyyy-MM-dd");
+                    (XMLNodeCorrespondingToDate as XmlNode).InnerText = dateTime.Value.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
                 else
                     (XMLNodeCorrespondingToDate as XmlNode).InnerText = "";
             }

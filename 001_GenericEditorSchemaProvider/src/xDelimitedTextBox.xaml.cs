@@ -127,10 +127,13 @@ namespace GenericEditorSchemaProvider
                 {
                     foreach (XPathDefinition childXPathDef in DataBindingDetailsOfAllChildren[0].XPathList)
                     {
+                        // A child path is paired only with a parent path it starts with.
+                        if (!childXPathDef.XPath.StartsWith(parentXPathDef.XPath + "/"))
+                            continue;
                         bindingWithXPath = new Binding();
                         // Makes the child path relative to the parent record by dropping the
                         // parent path and its '/' separator. For example, parent "a/b" and child
-                        // "a/b/c" give "c". The child path must start with the parent path.
+                        // "a/b/c" give "c".
                         bindingWithXPath.XPath = childXPathDef.XPath.Substring(parentXPathDef.XPath.Length + 1);
                         bindingWithXPath.Mode = BindingMode.TwoWay;
                         if (DataBindingDetailsOfAllChildren[0].Enumeration != null)
@@ -391,7 +394,10 @@ namespace GenericEditorSchemaProvider
             (sender as TextBox).Name = DataBindingDetailsOfAllChildren[0].ID.Replace(".db", String.Empty);
 
             TextBox tb = sender as TextBox;
+            // The binding fills the box with the stored value, which is no change by the user.
+            tb.TextChanged -= TextBox_Edit_TextChanged;
             tb.SetBinding(TextBox.TextProperty, _priorityBindingWithChildrenXPaths);
+            tb.TextChanged += TextBox_Edit_TextChanged;
             tb.Focus();
         }
 
@@ -613,7 +619,8 @@ namespace GenericEditorSchemaProvider
 
         private void Item_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
-            if (this.DelimitedViewType == DelimitedViewType.FULL_EDIT)
+            // A read-only list is never edited, whatever its view type.
+            if (this.DelimitedViewType == DelimitedViewType.FULL_EDIT && !IsReadOnly)
             {
                 DependencyObject parentObject = (DependencyObject)sender;
 

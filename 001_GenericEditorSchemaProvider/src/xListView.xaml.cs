@@ -67,7 +67,8 @@ namespace GenericEditorSchemaProvider
             {
                 bindingWithXpath = new Binding();
                 bindingWithXpath.XPath = xpd.XPath;
-               
+                // Raises TargetUpdated, which editable lists handle below.
+                bindingWithXpath.NotifyOnTargetUpdated = true;
                 _priorityBindingWithXPath.Bindings.Add(bindingWithXpath);
 
                 parentBindingWithXpath = new Binding();

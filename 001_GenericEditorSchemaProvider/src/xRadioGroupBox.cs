@@ -160,9 +160,18 @@ namespace GenericEditorSchemaProvider
             {
                 if (rb.IsChecked == true)
                 {
-                    // Precondition: one of the XPaths must resolve to an XmlNode, since the next
-                    // line writes through it.
                     XmlNode xNode = (XMLNodeCorrespondingToEnumeration as XmlNode);
+                    // Where no XPath has a node, as after a save pruned the empty field, the node
+                    // is created and put in schema order, as the editor's load does. A field in a
+                    // collection entry whose node is missing takes no value and changes nothing.
+                    if (xNode == null && ParentCollectionView == null)
+                    {
+                        string strPreviousXPath = "/" + MetadataUICreator.DataDoc.DocumentElement.Name;
+                        xNode = MetadataRecordProcessor.GetFieldNodeFromTheRecord(MetadataUICreator.DataDoc, MetadataUICreator.XmlnsManagerForDataDoc, DataBindingDetail, true, ref strPreviousXPath);
+                        MetadataRecordProcessor.EnforceFieldsOrdering(MetadataUICreator.DataDoc, MetadataUICreator.XmlnsManagerForDataDoc, MetadataUICreator.SecdInfo);
+                    }
+                    if (xNode == null)
+                        return;
                     xNode.InnerText = Convert.ToString(rb.Tag);
 
                     // With a reference-list attribute name and an attribute node, the value is

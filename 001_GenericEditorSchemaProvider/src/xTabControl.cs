@@ -64,6 +64,9 @@ namespace GenericEditorSchemaProvider
                     {
                         foreach (XPathDefinition xpathDefTabHeader in TabItemHeaderDataBindingDetail.XPathList)
                         {
+                            // Only a header path under this entry path is made relative to it.
+                            if (!xpathDefTabHeader.XPath.StartsWith(xpathDefXMLNode.XPath + "/"))
+                                continue;
                             xpathDefForTabItemHeader = new XPathDefinition();
                             xpathDefForTabItemHeader.XPath = xpathDefTabHeader.XPath.Substring(xpathDefXMLNode.XPath.Length + 1);
                             xpathDefForTabItemHeader.Index = xpathDefTabHeader.Index;
@@ -156,6 +159,8 @@ namespace GenericEditorSchemaProvider
 
                 bindingTemp = new Binding();
                 bindingTemp.XPath = xpathDef.XPath;
+                // Raises TargetUpdated, which editable tab controls handle below.
+                bindingTemp.NotifyOnTargetUpdated = true;
                 this._priorityBindingWithXPath.Bindings.Add(bindingTemp);
 
                 bindingForParentXPathTemp = new Binding();
@@ -222,6 +227,7 @@ namespace GenericEditorSchemaProvider
             if (this.Items.Count > 0 && this.CollectionViewsOfAllChildCollection != null && this.CollectionViewsOfAllChildCollection.Count > 0)
             {
                 int iSelectedIntex = 0;
+                int iSelectedIndexBeforeSave = this.tcCustomTabControl.SelectedIndex;
                 foreach (object item in this.Items)
                 {
                     this.tcCustomTabControl.SelectedIndex = iSelectedIntex++;
@@ -230,6 +236,9 @@ namespace GenericEditorSchemaProvider
                         collView.OnSaveEvent(sender, e);
                     }
                 }
+                // Each tab was selected in turn for its child collections to save; the user's tab
+                // is selected again.
+                this.tcCustomTabControl.SelectedIndex = iSelectedIndexBeforeSave;
             }
         }
 

@@ -145,9 +145,9 @@ namespace GenericEditorSchemaProvider
                 XmlNode node = XMLNodeCorrespondingToTextBox as XmlNode;
                 if (node != null)
                 {
-                    _bProcessingSaveEvent = true;
-                    // If trimming leaves the text unchanged, no TextChanged fires and the flag
-                    // stays set, so the next real edit is not reported.
+                    // The flag is set only when trimming changes the text, since otherwise no
+                    // TextChanged fires to clear it and the next real edit would not be reported.
+                    _bProcessingSaveEvent = node.InnerText != node.InnerText.Trim();
                     node.InnerText = node.InnerText.Trim();
                 }
             }

@@ -25,7 +25,8 @@ namespace GenericEditorSchemaProvider
         {
             // Loaded fires each time the control enters the visual tree; the flag keeps bindings
             // and handlers from being added twice. An exception leaves the flag false, so the
-            // sequence reruns on the next Loaded.
+            // sequence reruns on the next Loaded, and is reported to the editor as an error, so
+            // the half set up field does not pass for valid.
             try
             {
                 if (!isLoaded)
@@ -39,8 +40,10 @@ namespace GenericEditorSchemaProvider
                     isLoaded = true;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                if (MetadataUICreator != null)
+                    MetadataUICreator.AddError(GetType().Name + "#" + GetHashCode(), ex.Message);
             }
         }
 
@@ -55,11 +58,13 @@ namespace GenericEditorSchemaProvider
                 {
                     foreach (XPathDefinition ctlXPathDef in DataBindingDetail.XPathList)
                     {
+                        // A field path is paired only with a collection path it starts with.
+                        if (!ctlXPathDef.XPath.StartsWith(colXPathDef.XPath + "/"))
+                            continue;
                         xPathDef = new XPathDefinition();
                         // Inside a collection view, each field path is made relative by dropping
                         // the collection path and one separator, e.g. "/a/b" and "/a/b/c" give
-                        // "c". Every pairing is added, and the field path must be longer than the
-                        // collection path.
+                        // "c".
                         xPathDef.XPath = ctlXPathDef.XPath.Substring(colXPathDef.XPath.Length + 1);
                         xPathDef.Index = ctlXPathDef.Index;
                         XPathList.Add(xPathDef);

@@ -1,5 +1,7 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using GenericEditorSchemaProvider;
 using Xunit;
@@ -94,6 +96,29 @@ namespace Tests.GenericEditor
             Assert.Equal(new[] { "citation", "abstract", "descriptiveKeywords", "language" }, ChildNames(doc.SelectSingleNode(Ident, nsmgr)));
             Assert.Equal(new[] { "title" }, ChildNames(doc.SelectSingleNode(Ident + "/gmd:citation/gmd:CI_Citation", nsmgr)));
             Assert.Equal("water", doc.SelectSingleNode("//gmd:keyword", nsmgr).InnerText);
+        }
+
+        [Fact]
+        public void AttributeNamesAreReadWithAndWithoutPrefix()
+        {
+            Assert.Equal("href", XmlUtility.GetAttributeNameWithoutPrefixFromXPath("/gmd:linkage/@xlink:href"));
+            Assert.Equal("codeListValue", XmlUtility.GetAttributeNameWithoutPrefixFromXPath("/gmd:CI_RoleCode/@codeListValue"));
+        }
+
+        [Fact]
+        public void TodaysDateDefaultIsWrittenInTheIsoCalendar()
+        {
+            var date = new DataBindingDetail { DataType = DataType.Date, NodeEditRule = new NodeEditRule { DefaultValue = "{date:now}" } };
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+            try
+            {
+                Assert.Equal(System.DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture), date.DefaultValue);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
