@@ -69,7 +69,7 @@ namespace TeltaTro.MelsaNex.Base
                 Size wpfSizeToDraw = WpfHelper.ConvertFromWpfToDevice(descendantBounds.Size, dpiX, dpiY);
 
                 int wpfWidthToDraw = (int)Math.Ceiling(wpfSizeToDraw.Width);
-                int wpfHigthToDraw = (int)Math.Ceiling(wpfSizeToDraw.Height);
+                int wpfHeightToDraw = (int)Math.Ceiling(wpfSizeToDraw.Height);
 
                 // ConvertFromWpfToDevice scaled the bounds by dpi / GetWpfDeviceIndPixel.
                 // Scaling by GetWpfDeviceIndPixel / dpi restores the original size.
@@ -79,7 +79,7 @@ namespace TeltaTro.MelsaNex.Base
 
                 // The ceiling applied in device pixels enlarges the size by under one device pixel
                 // before it is turned back into WPF units.
-                Size size2 = new Size(wpfWidthToDraw * newScaleX, wpfHigthToDraw * newScaleY);
+                Size size2 = new Size(wpfWidthToDraw * newScaleX, wpfHeightToDraw * newScaleY);
 
                 ctx.DrawRectangle(dvBrush, null, new Rect(new Point(), size2));
 
