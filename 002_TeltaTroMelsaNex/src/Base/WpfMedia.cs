@@ -79,9 +79,9 @@ namespace TeltaTro.MelsaNex.Base
 
                 // The ceiling applied in device pixels enlarges the size by under one device pixel
                 // before it is turned back into WPF units.
-                Size size2 = new Size(wpfWidthToDraw * newScaleX, wpfHeightToDraw * newScaleY);
+                Size drawSize = new Size(wpfWidthToDraw * newScaleX, wpfHeightToDraw * newScaleY);
 
-                ctx.DrawRectangle(dvBrush, null, new Rect(new Point(), size2));
+                ctx.DrawRectangle(dvBrush, null, new Rect(new Point(), drawSize));
 
                 // Pops the transform group pushed above; Close is also performed when the using
                 // block ends.
