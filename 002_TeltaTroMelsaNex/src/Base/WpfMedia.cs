@@ -28,12 +28,12 @@ namespace TeltaTro.MelsaNex.Base
         public static RenderTargetBitmap CreateRenderTargetBitmap(Visual target, Point pntUpperLeft, 
             Size size, double dpiX, double dpiY, double scale)
         {
-            Size deviceIndSize = WpfHelper.ConvertFromWpfToDevice( size, dpiX, dpiY );
+            Size deviceSize = WpfHelper.ConvertFromWpfToDevice( size, dpiX, dpiY );
 
             // Rounded up so the bitmap is never smaller than the requested area: 100.2 device
             // pixels need 101.
-            int iWidth = (int)Math.Ceiling(deviceIndSize.Width);
-            int iHeight = (int)Math.Ceiling(deviceIndSize.Height);
+            int iWidth = (int)Math.Ceiling(deviceSize.Width);
+            int iHeight = (int)Math.Ceiling(deviceSize.Height);
 
             RenderTargetBitmap rtb = new RenderTargetBitmap(iWidth, iHeight, dpiX, dpiY, PixelFormats.Pbgra32);
 
