@@ -120,8 +120,7 @@ namespace TeltaTro.MelsaNex.Base
             double newWidth = wpfSize.Width * xDev;
             double newHeight = wpfSize.Height * yDev;
 
-            Size deviceIndSize = new Size(newWidth, newHeight);
-            return deviceIndSize;
+            return new Size(newWidth, newHeight);
         }
 
         /// <summary>
