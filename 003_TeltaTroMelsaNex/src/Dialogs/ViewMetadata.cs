@@ -71,18 +71,14 @@ namespace TeltaTro.MelsaNex.Dialogs
                     }
                     else
                     {
-                        FaultException<TeltaTroManagerException> ex =
-                               new FaultException<TeltaTroManagerException>(
+                        throw new FaultException<TeltaTroManagerException>(
                                new TeltaTroManagerException(), ViewMetadata.EXCEPTION_VIEWER_RECORDMISSING);
-                        throw ex;
                     }
                 }
                 // Reached only when the record is null. The viewer branch above either returns or
                 // throws.
-                FaultException<TeltaTroManagerException> exx =
-                                               new FaultException<TeltaTroManagerException>(
+                throw new FaultException<TeltaTroManagerException>(
                                                new TeltaTroManagerException(), ViewMetadata.EXCEPTION_METADATA_RECORDMISSING);
-                throw exx;
 
             }
             catch (Exception ex)
