@@ -25,7 +25,7 @@ namespace TeltaTro.MelsaNex.Controls
             : base(origIndex, rangeFrom, isVisible)
         {
             Count = count;
-            SpitRangeString(rangeFrom);
+            SplitRangeString(rangeFrom);
         }
 
         public RangeLegendRowVm(int origIndex, string rangeFrom, string rangeTo, string rangeLabel, bool isVisible)
@@ -219,7 +219,7 @@ namespace TeltaTro.MelsaNex.Controls
         /// The numbers are not parsed here. With three words, the middle word becomes ToColumn as
         /// written. With two words, ToColumn stays unset. A blank string sets nothing.
         /// </summary>
-        private void SpitRangeString(string rangeString)
+        private void SplitRangeString(string rangeString)
         {
             if (rangeString == null)
                 return;

@@ -17,7 +17,7 @@ namespace TeltaTro.MelsaNex.Controls
         {
             get
             {
-                return GetFormatedStringWithPercent(ZoomLevel);
+                return GetFormattedStringWithPercent(ZoomLevel);
             }
         }
 
@@ -25,7 +25,7 @@ namespace TeltaTro.MelsaNex.Controls
         /// ZoomLevel is already a percentage, so it is divided by 100 because the P format
         /// multiplies by 100. For example 150 gives "150%" and 33.6 rounds to "34%".
         /// </summary>
-        private string GetFormatedStringWithPercent(double number)
+        private string GetFormattedStringWithPercent(double number)
         {
             string retVal;
 
