@@ -858,12 +858,12 @@ namespace TeltaTro.MelsaNex.Controls
                 Height = itemPanelSize.Height + titleBlockSize.Height + subtitleBlockSize.Height + refSampleSize.Height
             };
 
-            var borderThickness = Content as Border;
+            var border = Content as Border;
             // Border thickness is added only when the control's Content is a Border.
-            if (borderThickness != null)
+            if (border != null)
             {
-                popupSize.Width += borderThickness.BorderThickness.Left + borderThickness.BorderThickness.Right;
-                popupSize.Height += borderThickness.BorderThickness.Top + borderThickness.BorderThickness.Bottom;
+                popupSize.Width += border.BorderThickness.Left + border.BorderThickness.Right;
+                popupSize.Height += border.BorderThickness.Top + border.BorderThickness.Bottom;
             }
             
             return popupSize;
@@ -1127,13 +1127,13 @@ namespace TeltaTro.MelsaNex.Controls
             {
                 if (hasAllOthers)
                 {
-                    LabelRow oThers = null;
+                    LabelRow allOthers = null;
                     //The "all others" row must be taken from the source collection, since the view's enumerator
                     //returns the rows in the current sort order and may not yield it first.
                     var enumerator = collectionViewSource.View.SourceCollection.GetEnumerator();
                     if (enumerator.MoveNext())
-                        oThers = enumerator.Current as LabelRow;
-                    if (oThers != null)
+                        allOthers = enumerator.Current as LabelRow;
+                    if (allOthers != null)
                     {
                         // The first item of the source collection is treated as the all-others
                         // row. The count includes that row. In ascending order it gets the count
@@ -1143,11 +1143,11 @@ namespace TeltaTro.MelsaNex.Controls
                         if (labelOrder == Order.Ascending)
                         {
                             int count = collectionViewSource.View.SourceCollection.Cast<object>().Count();
-                            oThers.DisplayIndex = count;
+                            allOthers.DisplayIndex = count;
                         }
                         else if (labelOrder == Order.Descending)
                         {
-                            oThers.DisplayIndex = 0;
+                            allOthers.DisplayIndex = 0;
                         }
                     }
                 }

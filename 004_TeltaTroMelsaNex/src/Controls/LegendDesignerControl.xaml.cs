@@ -18,7 +18,7 @@ namespace TeltaTro.MelsaNex.Controls
     {
         private bool _didScroll = false;
         private int _iToolBarSizeChangedCount = 0;
-        private RelayCommand _frameProperties;
+        private RelayCommand _framePropertiesCommand;
         private RelayCommand _modifyThematicCommand;
         private Brush _checkBoxBrush;
         public LegendDesignerControl()
@@ -1005,7 +1005,7 @@ namespace TeltaTro.MelsaNex.Controls
             {
                 // Created on first use, so the XAML binding and the code share one command
                 // instance.
-                return _frameProperties ?? (_frameProperties = new RelayCommand(FrameProperties, CanFrameProperties));
+                return _framePropertiesCommand ?? (_framePropertiesCommand = new RelayCommand(FrameProperties, CanFrameProperties));
             }          
         }
 
