@@ -36,7 +36,7 @@ namespace TeltaTro.MelsaNex.Controls
                 DependencyProperty.RegisterAttached("IsThreeState",
                                                      typeof(bool),
                                                      typeof(KeyboardToggleButton),
-                                                     new FrameworkPropertyMetadata((bool)false));
+                                                     new FrameworkPropertyMetadata(false));
 
         /// <summary>
         /// Setting this true hooks KeyDown on the element and setting it false unhooks it. The
@@ -47,7 +47,7 @@ namespace TeltaTro.MelsaNex.Controls
             DependencyProperty.RegisterAttached("IsKeyboardToggleButton",
                                                 typeof(bool),
                                                 typeof(KeyboardToggleButton),
-                                                new FrameworkPropertyMetadata((bool)false, OnIsKeyboardToggleButtonChanged));
+                                                new FrameworkPropertyMetadata(false, OnIsKeyboardToggleButtonChanged));
 
         #endregion // Static Fields
 

@@ -501,7 +501,7 @@ namespace TeltaTro.MelsaNex.Controls
 			if (textBlock != null)
 			{
 				textBlock.FontFamily = new FontFamily(fontFamily);
-				textBlock.FontSize = WpfHelper.PointsToWpfPixels((double)size);
+				textBlock.FontSize = WpfHelper.PointsToWpfPixels(size);
 				textBlock.FontStyle = bItalic ? FontStyles.Italic : FontStyles.Normal;
 			    textBlock.FontWeight = bBold ? FontWeights.Bold : FontWeights.Normal;
 				textBlock.Foreground = new SolidColorBrush(fgColor);

@@ -116,7 +116,7 @@ namespace TeltaTro.MelsaNex.Controls
                     // Our combo box takes flexible text input, so it
                     // might not parse
                     string zoomLevelString = _zoomComboBox.Text.Replace("%", "");
-                    zoomLevel = (double)Double.Parse(zoomLevelString);
+                    zoomLevel = Double.Parse(zoomLevelString);
                     // If it parsed OK, make sure it's in range
                     if ((zoomLevel <= _zoomComboBox.MaxZoom) && (zoomLevel >= _zoomComboBox.MinZoom))
                     {
@@ -977,7 +977,7 @@ namespace TeltaTro.MelsaNex.Controls
             {
                 // The canvas parent is a ScrollContentPresenter only while it sits in a
                 // ScrollViewer. Otherwise the sizes are left unchanged and false is returned.
-                var container = (System.Windows.DependencyObject)VisualTreeHelper.GetParent((System.Windows.DependencyObject)_designerCanvas);
+                var container = VisualTreeHelper.GetParent(_designerCanvas);
                 var scrollContainer = container as System.Windows.Controls.ScrollContentPresenter;
                 if (scrollContainer != null)
                 {
@@ -1107,7 +1107,7 @@ namespace TeltaTro.MelsaNex.Controls
                 // The original brush is saved when focus arrives and restored when it leaves. Only
                 // one brush is kept, so this suits a single check box.
                 _checkBoxBrush = checkbox.BorderBrush;
-                checkbox.BorderBrush = (Brush)SystemColors.HighlightBrush;
+                checkbox.BorderBrush = SystemColors.HighlightBrush;
             }
             else
             {
