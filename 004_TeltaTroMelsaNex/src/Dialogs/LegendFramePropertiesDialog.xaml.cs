@@ -518,9 +518,8 @@ namespace TeltaTro.MelsaNex.Dialogs
 
         private bool CanMoveSelectionTo(object o)
         {
-            bool bCanMove = CanSort &&
+            return CanSort &&
                 LegendFrameProperties.SupportsCustomOrder;
-            return bCanMove;
         }
 
         private RelayCommand _showRecordCountCommand;

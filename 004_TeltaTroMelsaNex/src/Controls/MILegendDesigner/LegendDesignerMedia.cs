@@ -103,8 +103,7 @@ namespace TeltaTro.MelsaNex.Controls.MILegendDesigner
             // Scroll the canvas to the current position
             if (!horizontalScrollOffset.Equals(0.0) || !verticalScrollOffset.Equals(0.0))
             {
-                Canvas result = CreateScrolledVisualBrush(compoundCanvas, horizontalScrollOffset, verticalScrollOffset);
-                return result;
+                return CreateScrolledVisualBrush(compoundCanvas, horizontalScrollOffset, verticalScrollOffset);
             }
 
             return compoundCanvas;
@@ -140,13 +139,12 @@ namespace TeltaTro.MelsaNex.Controls.MILegendDesigner
             // The size comes from ActualWidth and ActualHeight, so a row that has not been laid
             // out gives a zero-sized canvas.
             VisualBrush visualBrush = new VisualBrush(frameworkElement);
-            Canvas result = new Canvas
+            return new Canvas
                                     {
                                         Width = frameworkElement.ActualWidth,
                                         Height = frameworkElement.ActualHeight,
                                         Background = visualBrush
                                     }; // Set the appropriate brush
-            return result;
         }
 
         private static Canvas CreateScrolledVisualBrush(Canvas fullCanvas, double xOffset, double yOffset)
