@@ -74,9 +74,9 @@ namespace SchemaProviderCommon.Converters
                 !String.IsNullOrEmpty(southBound)
                 )
             {
-                string listseperator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
-                sDisplayString = "(" + DoubleStringToLocaleString(westBound, culture) + listseperator + " " + DoubleStringToLocaleString(southBound, culture) + ") (" +
-                                        DoubleStringToLocaleString(eastBound, culture) + listseperator + " " + DoubleStringToLocaleString(northBound, culture) + ")";
+                string listSeparator = System.Globalization.CultureInfo.CurrentCulture.TextInfo.ListSeparator;
+                sDisplayString = "(" + DoubleStringToLocaleString(westBound, culture) + listSeparator + " " + DoubleStringToLocaleString(southBound, culture) + ") (" +
+                                        DoubleStringToLocaleString(eastBound, culture) + listSeparator + " " + DoubleStringToLocaleString(northBound, culture) + ")";
                 txtBlock.Visibility = Visibility.Visible;
                 txtBlock.TextWrapping = TextWrapping.Wrap;
                 txtBlock.Text = sDisplayString;
@@ -94,13 +94,13 @@ namespace SchemaProviderCommon.Converters
         /// </summary>
         private string DoubleStringToLocaleString(string value, System.Globalization.CultureInfo culture)
         {
-            string formattedeString = value;
+            string formattedString = value;
             double translatedValue;
             if (double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out translatedValue))
             {
-                formattedeString = translatedValue.ToString();
+                formattedString = translatedValue.ToString();
             }
-            return formattedeString;
+            return formattedString;
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
