@@ -28,9 +28,7 @@ namespace SchemaProviderCommon.HTMLConverter
             // string, which XamlReader then parses into a live object for display.
             if (value == null)
                 return null;
-            object ns = XamlReader.Load(new XmlTextReader(new StringReader(HtmlToXamlConverter.ConvertHtmlToXaml(value.ToString(), true, assemblyName, routeCommand))));
-
-            return ns;
+            return XamlReader.Load(new XmlTextReader(new StringReader(HtmlToXamlConverter.ConvertHtmlToXaml(value.ToString(), true, assemblyName, routeCommand))));
         }
 
 
