@@ -195,10 +195,7 @@ namespace SchemaProviderCommon
         /// </summary>
         bool IHostedEditor.Save()
         {
-            bool ret = false;
-            object response = webBrowser1.Document.InvokeScript("cbsave");
-            ret = (bool)response;
-            return ret;
+            return (bool)webBrowser1.Document.InvokeScript("cbsave");
         }
 
         #endregion
