@@ -68,7 +68,7 @@ namespace GenericEditorSchemaProvider
             if (!bCreateIfNotAlreadyExist)
                 return xmlNodeToBeReturned;
 
-            string strtDefaultValue = dataBindingDetailOfFieldNode != null ? dataBindingDetailOfFieldNode.DefaultValue : string.Empty;
+            string strDefaultValue = dataBindingDetailOfFieldNode != null ? dataBindingDetailOfFieldNode.DefaultValue : string.Empty;
 
             // If the attribute's element exists, only the attribute is added, with the default
             // value, instead of building a new element.
@@ -80,11 +80,11 @@ namespace GenericEditorSchemaProvider
                     string strPrefix = XmlUtility.GetPrefixOfAttributeFromXPath(strXPath);
                     if (!string.IsNullOrEmpty(strPrefix))
                     {
-                        ((XmlElement)xmlNodeToBeReturned).SetAttribute(XmlUtility.GetAttributeNameWithoutPrefixFromXPath(strXPath), xmlnsManagerForDataDoc.LookupNamespace(strPrefix), strtDefaultValue);
+                        ((XmlElement)xmlNodeToBeReturned).SetAttribute(XmlUtility.GetAttributeNameWithoutPrefixFromXPath(strXPath), xmlnsManagerForDataDoc.LookupNamespace(strPrefix), strDefaultValue);
                     }
                     else
                     {
-                        ((XmlElement)xmlNodeToBeReturned).SetAttribute(XmlUtility.GetAttributeFromXPath(strXPath), strtDefaultValue);
+                        ((XmlElement)xmlNodeToBeReturned).SetAttribute(XmlUtility.GetAttributeFromXPath(strXPath), strDefaultValue);
                     }
                     SetEnumerationReferenceIfApplicable(xmlNodeToBeReturned, dataBindingDetailOfFieldNode);
                 }
@@ -110,11 +110,11 @@ namespace GenericEditorSchemaProvider
                 if (XmlUtility.IsXPathPointToAnAttribute(strXPath))
                 {
                     strAttribute = XmlUtility.GetAttributeFromXPath(strXPath);
-                    strAttributeDefaultValue = strtDefaultValue;
-                    strtDefaultValue = string.Empty;
+                    strAttributeDefaultValue = strDefaultValue;
+                    strDefaultValue = string.Empty;
                 }
 
-                xmlNodeToBeReturned = CreateAMetadataField(dataDoc, xmlnsManagerForDataDoc, XmlUtility.GetNodeNameFromXPath(strXPath), strAttribute, strtDefaultValue, strAttributeDefaultValue);
+                xmlNodeToBeReturned = CreateAMetadataField(dataDoc, xmlnsManagerForDataDoc, XmlUtility.GetNodeNameFromXPath(strXPath), strAttribute, strDefaultValue, strAttributeDefaultValue);
                 SetEnumerationReferenceIfApplicable(xmlNodeToBeReturned, dataBindingDetailOfFieldNode);
 
                 XmlNode xmlNodePreviousSibling = GetPreviousSiblingOfNewChild(strXPath, xmlNodeParent, strPreviousXPath, xmlnsManagerForDataDoc);
@@ -199,7 +199,7 @@ namespace GenericEditorSchemaProvider
                 int iArrayIndex = strChildNodeToInsert.LastIndexOf("[");
                 // The whole number inside the brackets is read, so "Theme[12]" yields 12; a
                 // non-number there throws FormatException.
-                int iSibingPosition = XmlUtility.GetIndexFromNode(strChildNodeToInsert);
+                int iSiblingPosition = XmlUtility.GetIndexFromNode(strChildNodeToInsert);
                 strChildNodeToInsert = strChildNodeToInsert.Substring(0, iArrayIndex);
                 xmlNodeListSiblings = xmlNodeParent.SelectNodes(strChildNodeToInsert, xmlnsManagerForDataDoc);
                 if (xmlNodeListSiblings != null && xmlNodeListSiblings.Count > 0)
@@ -207,7 +207,7 @@ namespace GenericEditorSchemaProvider
                     // Position p maps to the (p-1)th existing sibling when enough exist, otherwise
                     // to the last one; with 2 existing Theme nodes, Theme[3] goes after the second
                     // and Theme[1] after the first.
-                    int iSiblingIndex = iSibingPosition < xmlNodeListSiblings.Count ? iSibingPosition - 1 : xmlNodeListSiblings.Count - 1;
+                    int iSiblingIndex = iSiblingPosition < xmlNodeListSiblings.Count ? iSiblingPosition - 1 : xmlNodeListSiblings.Count - 1;
                     return xmlNodeListSiblings[iSiblingIndex];
                 }
             }
@@ -346,9 +346,9 @@ namespace GenericEditorSchemaProvider
             return xmlXmlNodeChild;
         }
 
-        private static XmlNode CreateXMLHierarchy(XmlDocument dataDoc, XmlNamespaceManager xmlnsManagerForDataDoc, Secd secd, XmlNode xmlNodeParent, string strRetalivePathOfChild, DataBindingDetail dataBindingDetailOfChild, int iIndexOfCurrentItem, string strValue, bool bRequiredNode = false)
+        private static XmlNode CreateXMLHierarchy(XmlDocument dataDoc, XmlNamespaceManager xmlnsManagerForDataDoc, Secd secd, XmlNode xmlNodeParent, string strRelativePathOfChild, DataBindingDetail dataBindingDetailOfChild, int iIndexOfCurrentItem, string strValue, bool bRequiredNode = false)
         {
-            string strRootNode = XmlUtility.GetRootNode(strRetalivePathOfChild);
+            string strRootNode = XmlUtility.GetRootNode(strRelativePathOfChild);
             string strNSPrefix = string.Empty;
             //Is the child an attribute that does not exist yet
             if (XmlUtility.IsXPathPointToAnAttribute(strRootNode) && xmlNodeParent.Attributes[XmlUtility.GetAttributeFromXPath(strRootNode)] == null)
@@ -369,7 +369,7 @@ namespace GenericEditorSchemaProvider
             XmlNode xmlNodeNewChild = xmlNodeParent.SelectSingleNode(strRootNode, xmlnsManagerForDataDoc);
             // Reuses an existing child only if the whole remaining path already exists under it;
             // otherwise a new sibling element of that name is created.
-            if (xmlNodeNewChild != null && xmlNodeParent.SelectSingleNode(strRetalivePathOfChild, xmlnsManagerForDataDoc) != null)//Check its already exist somewhere above
+            if (xmlNodeNewChild != null && xmlNodeParent.SelectSingleNode(strRelativePathOfChild, xmlnsManagerForDataDoc) != null)//Check its already exist somewhere above
                 return xmlNodeNewChild;
 
             bool bCheckAgainstXPath = true;
@@ -394,10 +394,10 @@ namespace GenericEditorSchemaProvider
                 }
             }
 
-            strRetalivePathOfChild = XmlUtility.RemoveRootNode(strRetalivePathOfChild);
+            strRelativePathOfChild = XmlUtility.RemoveRootNode(strRelativePathOfChild);
 
-            if (!string.IsNullOrEmpty(strRetalivePathOfChild))
-                CreateXMLHierarchy(dataDoc, xmlnsManagerForDataDoc, secd, xmlNodeNewChild, strRetalivePathOfChild, dataBindingDetailOfChild, iIndexOfCurrentItem, strValue);
+            if (!string.IsNullOrEmpty(strRelativePathOfChild))
+                CreateXMLHierarchy(dataDoc, xmlnsManagerForDataDoc, secd, xmlNodeNewChild, strRelativePathOfChild, dataBindingDetailOfChild, iIndexOfCurrentItem, strValue);
             else if( !bCheckAgainstXPath )
             {
                 xmlNodeNewChild.InnerText = !string.IsNullOrEmpty(strValue) ? strValue : dataBindingDetailOfChild.DefaultValue;
@@ -444,14 +444,14 @@ namespace GenericEditorSchemaProvider
                 foreach (DataBindingDetail dataBindingDetail in secd.DataBindingDetails.Values)
                 {
                     ApplyRequiredNodeRuleIfApplicable(dataDoc, xmlnsManagerForDataDoc, secd, dataBindingDetail);
-                    ApplyDeafultValueIfApplicable(dataDoc, xmlnsManagerForDataDoc, dataBindingDetail);
+                    ApplyDefaultValueIfApplicable(dataDoc, xmlnsManagerForDataDoc, dataBindingDetail);
                 }
 
                 foreach (DataBindingDetail dataBindingDetail in secd.OrderedDataBinding)
                 {
                     // Pruning runs in mapping order; deleting a branch can also remove nodes of
                     // fields visited later, which then simply match nothing.
-                    DeleteEmptyAndNnonNillibleFields(dataDoc, xmlnsManagerForDataDoc, dataBindingDetail);
+                    DeleteEmptyAndNonNillibleFields(dataDoc, xmlnsManagerForDataDoc, dataBindingDetail);
                 }
 
                 XmlElement xmlNode = dataDoc.DocumentElement;
@@ -492,23 +492,23 @@ namespace GenericEditorSchemaProvider
                 foreach (DataBindingDetail dataBindingDetailOfRequiredNode in dataBindingDetailOfRequiredNodes)
                 {
                     xpathDefinitionOfRequiredNode = dataBindingDetailOfRequiredNode.XPathList[0];
-                    string strAncesterXPath = XmlUtility.GetCommonAncestor(xpathOfNodeWhileCondition.XPath, xpathDefinitionOfRequiredNode.XPath);
+                    string strAncestorXPath = XmlUtility.GetCommonAncestor(xpathOfNodeWhileCondition.XPath, xpathDefinitionOfRequiredNode.XPath);
                     
                     // Applied per occurrence of the common ancestor so each repeated entry gets
                     // its own required nodes.
-                    foreach (XmlNode xmlNodeAncestor in dataDoc.SelectNodes(strAncesterXPath, xmlnsManagerForDataDoc))
+                    foreach (XmlNode xmlNodeAncestor in dataDoc.SelectNodes(strAncestorXPath, xmlnsManagerForDataDoc))
                     {
                         //Compose xpath of node while condition
                         XmlNode xmlNodeConditionNode = xmlNodeAncestor;
                         string strNodeRelXPathwhileCondition = xpathOfNodeWhileCondition.XPath;
-                        if (xpathOfNodeWhileCondition.XPath != strAncesterXPath)
+                        if (xpathOfNodeWhileCondition.XPath != strAncestorXPath)
                         {
-                            strNodeRelXPathwhileCondition = xpathOfNodeWhileCondition.XPath.Substring(strAncesterXPath.Length + 1);
+                            strNodeRelXPathwhileCondition = xpathOfNodeWhileCondition.XPath.Substring(strAncestorXPath.Length + 1);
                             xmlNodeConditionNode = xmlNodeAncestor.SelectSingleNode(strNodeRelXPathwhileCondition, xmlnsManagerForDataDoc);
                         }
 
                         //Create XML node for the required node.
-                        strNodeNewRelXPath = xpathDefinitionOfRequiredNode.XPath.Substring(strAncesterXPath.Length + 1);
+                        strNodeNewRelXPath = xpathDefinitionOfRequiredNode.XPath.Substring(strAncestorXPath.Length + 1);
                         xmlNodeRequired = xmlNodeAncestor.SelectSingleNode(strNodeNewRelXPath, xmlnsManagerForDataDoc);
                         
                         //Create all required child nodes
@@ -534,7 +534,7 @@ namespace GenericEditorSchemaProvider
             }
         }
 
-        private static void ApplyDeafultValueIfApplicable(XmlDocument dataDoc, XmlNamespaceManager xmlnsManagerForDataDoc, DataBindingDetail dataBindingDetail)
+        private static void ApplyDefaultValueIfApplicable(XmlDocument dataDoc, XmlNamespaceManager xmlnsManagerForDataDoc, DataBindingDetail dataBindingDetail)
         {
             if (dataBindingDetail.NodeEditRule == null || string.IsNullOrEmpty(dataBindingDetail.NodeEditRule.DefaultValue))
                 return;
@@ -687,7 +687,7 @@ namespace GenericEditorSchemaProvider
             }
         }
 
-        private static void DeleteEmptyAndNnonNillibleFields(XmlDocument dataDoc, XmlNamespaceManager xmlnsManagerForDataDoc, DataBindingDetail dataBindingDetail)
+        private static void DeleteEmptyAndNonNillibleFields(XmlDocument dataDoc, XmlNamespaceManager xmlnsManagerForDataDoc, DataBindingDetail dataBindingDetail)
         {
             try
             {

@@ -226,11 +226,11 @@ namespace GenericEditorSchemaProvider
 
             if (this.Items.Count > 0 && this.CollectionViewsOfAllChildCollection != null && this.CollectionViewsOfAllChildCollection.Count > 0)
             {
-                int iSelectedIntex = 0;
+                int iSelectedIndex = 0;
                 int iSelectedIndexBeforeSave = this.tcCustomTabControl.SelectedIndex;
                 foreach (object item in this.Items)
                 {
-                    this.tcCustomTabControl.SelectedIndex = iSelectedIntex++;
+                    this.tcCustomTabControl.SelectedIndex = iSelectedIndex++;
                     foreach (xCollectionView collView in this.CollectionViewsOfAllChildCollection)
                     {
                         collView.OnSaveEvent(sender, e);
