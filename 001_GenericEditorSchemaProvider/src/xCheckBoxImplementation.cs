@@ -249,11 +249,11 @@ namespace GenericEditorSchemaProvider
 
         protected override void SetContentChangedEventHandler()
         {
-            foreach (CheckBox rdoBtn in _lstCheckBox)
+            foreach (CheckBox chkBox in _lstCheckBox)
             {
-                rdoBtn.Checked += new RoutedEventHandler(checkBox_Checked);
+                chkBox.Checked += new RoutedEventHandler(checkBox_Checked);
                 // Ticking and unticking both mark the record as changed.
-                rdoBtn.Unchecked += new RoutedEventHandler(checkBox_Checked);
+                chkBox.Unchecked += new RoutedEventHandler(checkBox_Checked);
             }
         }
 
