@@ -42,7 +42,7 @@ namespace GenericEditorSchemaProvider
                 binding.ValidationRules.Add(new NumericRule());
 
                 //Enum that added to the priority binding, first is priority many to few
-                _priorityBindingWithXPath.Bindings.Add(binding as BindingBase);
+                _priorityBindingWithXPath.Bindings.Add(binding);
 
                 //Now secondary binding, a dummy oneway, for getting the object for the xml node
                 //So that if notation vocab clicked
@@ -52,7 +52,7 @@ namespace GenericEditorSchemaProvider
                 // handler trims.
                 binding.XPath = XPathEnumerator.XPath;
                 binding.Mode = BindingMode.OneWay;
-                pbnd_SecondaryBinding.Bindings.Add(binding as BindingBase);
+                pbnd_SecondaryBinding.Bindings.Add(binding);
             }
 
             SetBinding(XMLNodeCorrespondingToTextBoxProperty, pbnd_SecondaryBinding);

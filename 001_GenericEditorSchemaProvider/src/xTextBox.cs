@@ -77,7 +77,7 @@ namespace GenericEditorSchemaProvider
                 // ********* BEGIN : VALIDATIONRULE FOR OBLIGATION *********
 
                 //Enum that added to the priority binding, first is priority many to few
-                _priorityBindingWithXPath.Bindings.Add(binding as BindingBase);
+                _priorityBindingWithXPath.Bindings.Add(binding);
 
                 //Now secondary binding, a dummy oneway, for getting the object for the xml node
                 //So that if notation vocab clicked
@@ -85,7 +85,7 @@ namespace GenericEditorSchemaProvider
 
                 binding.XPath = XPathEnumerator.XPath;
                 binding.Mode = BindingMode.OneWay;
-                pbnd_SecondaryBinding.Bindings.Add(binding as BindingBase);
+                pbnd_SecondaryBinding.Bindings.Add(binding);
             }
 
             // The one-way bindings expose the first XML node found by the paths, for the save
@@ -109,7 +109,7 @@ namespace GenericEditorSchemaProvider
         /// </summary>
         protected object XMLNodeCorrespondingToTextBox
         {
-            get { return (object)GetValue(XMLNodeCorrespondingToTextBoxProperty); }
+            get { return GetValue(XMLNodeCorrespondingToTextBoxProperty); }
         }
 
         /// <summary>
