@@ -31,8 +31,7 @@ namespace GenericEditorSchemaProvider
             _wrapPanel = new WrapPanel();
             b.Child = _wrapPanel;
 
-            System.Windows.Media.SolidColorBrush solidColorBrushBorder = Brushes.DarkGray;
-            b.BorderBrush = solidColorBrushBorder;
+            b.BorderBrush = Brushes.DarkGray;
             b.BorderThickness = new Thickness(0.7);
             b.CornerRadius = new System.Windows.CornerRadius(5);
             b.ClipToBounds = true;
